@@ -1,5 +1,4 @@
 using System;
-using Calmera.Aweg.Client.SmsBackendService;
 
 namespace Calmera.Aweg.Client {
     /// <summary>

@@ -11,7 +11,6 @@ using System.Windows.Forms;
 using System.Xml;
 using Calmera.Aweg.Client;
 using Calmera.Aweg.Client.Localization;
-using Calmera.Aweg.ClientBase;
 
 namespace Calmera.Aweg.Client
 {
@@ -242,7 +241,7 @@ namespace Calmera.Aweg.Client
 		{
 			this.statusBar_StopButton.Visible = false;
 			this.SetSendCSVPageEnabled(true);
-			if (this.zbyvaPoslatSMS == 0)
+			if (zbyvaPoslatSMS == 0)
 			{
 				this.sendCSV_FileNameTextBox.Text = "";
 				this.sendCSV_PreviewListView.Items.Clear();
@@ -681,7 +680,7 @@ namespace Calmera.Aweg.Client
 				}
 				if (Settings.AccountNumber != null && Settings.AccountMoneyLeft != null && Settings.AccountExpireDate != null)
 				{
-					StatusBarPanel statusBarPanel = this.statusBar_Number;
+					ToolStripStatusLabel statusBarPanel = this.statusBar_Number;
 					// Only argument index 1, the remaining money, appears in this format. ANumber
 					// is passed as index 0 and is not printed.
 					statusBarPanel.Text = statusBarPanel.Text + string.Format(" | {1} Kč", Settings.ANumber, Settings.AccountMoneyLeft);
@@ -689,20 +688,20 @@ namespace Calmera.Aweg.Client
 				}
 				// Once the client has been connected, losing the connection replaces the whole
 				// number and balance text with the interruption message.
-				if (!Backend.IsOnline && this.bylPripojen)
+				if (!Backend.IsOnline && bylPripojen)
 				{
 					this.statusBar_Number.Text = Messages.ConnectionInterupted;
 				}
 				// A status text left by another thread is shown once and then reset to empty, so
 				// it is not shown again.
-				if (this.ShowstatusText != "")
+				if (ShowstatusText != "")
 				{
-					StatusManager._showStatusText(this.ShowstatusText);
-					this.ShowstatusText = "";
+					StatusManager._showStatusText(ShowstatusText);
+					ShowstatusText = "";
 				}
 				// Messages queued in newSmsRecived are merged into list by ID. An ID already in
 				// list is skipped, so a message delivered twice shows one balloon and one row.
-				foreach (InboxMessage inboxMessage in this.newSmsRecived)
+				foreach (InboxMessage inboxMessage in newSmsRecived)
 				{
 					flag = true;
 					flag2 = true;
@@ -734,7 +733,7 @@ namespace Calmera.Aweg.Client
 				// empty queue leaves the inbox view untouched on this tick.
 				if (flag)
 				{
-					this.newSmsRecived.Clear();
+					newSmsRecived.Clear();
 					this.inbox_showMessages();
 					flag = false;
 				}

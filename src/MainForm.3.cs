@@ -6,12 +6,8 @@ using System.Text;
 using System.Windows.Forms;
 using System.IO;
 using System.Web;
-using POST_TOTAL;
-using ICSharpCode.SharpZipLib.Zip;
 using log4net;
-using SMSRC;
 using System.Xml;
-using Calmera.PointK.DesktopProvider.Xml;
 
 namespace Calmera.Aweg.Client
 {

@@ -11,7 +11,6 @@ using System.Threading;
 using System.Windows.Forms;
 using log4net;
 using Calmera.Aweg.Client.Localization;
-using Calmera.Aweg.ModemDriver;
 
 namespace Calmera.Aweg.Client
 {
@@ -20,6 +19,246 @@ namespace Calmera.Aweg.Client
 	/// </summary>
 	public partial class MainForm : System.Windows.Forms.Form
 	{
+        #region Fields, constructor and joined handlers
+
+        internal static readonly ILog Log = LogManager.GetLogger(typeof(MainForm));
+        /// <summary>
+        /// The form's own resources, read by Backend and StatusManager for default texts.
+        /// </summary>
+        internal static ComponentResourceManager Resources = new ComponentResourceManager(typeof(MainForm));
+
+        /// <summary>
+        /// Raised by the new-contact menu when the integrated editor is not used.
+        /// </summary>
+        public event AddContactHandler AddContact;
+
+        private bool trueEnd = false;
+        private bool pridavatPrijemce = true;
+        private bool inboxChanged = false;
+        private bool UseIntegratedAddressBookEditor = true;
+        private TextSplitter textSplitter = new TextSplitter();
+        private List<InboxMessage> list = new List<InboxMessage>();
+        private BackendOutputForm _backendOutputForm;
+        private ToolStripButton statusBar_StopButton;
+        private RecipientListChangedHandler recipientListChanged;
+        private SendSMSFinishedHandler sendSMSFinished;
+        private SendCSVFinishedHandler sendCSVFinished;
+
+        public MainForm()
+        {
+            InitializeComponent();
+
+            statusBar_StopButton = new ToolStripButton(Common.StatusBar_StopButton_Text);
+            statusBar_StopButton.Visible = false;
+            statusBar_StopButton.Click += new EventHandler(statusBar_StopButton_Click);
+            statusBar.Items.Add(statusBar_StopButton);
+
+            StatusManager.Init(this, statusBar_Text, statusBar_Progress);
+
+            recipientListChanged = new RecipientListChangedHandler(RecipientsListChanged);
+            sendSMSFinished = new SendSMSFinishedHandler(SendSMSFinished);
+            sendCSVFinished = new SendCSVFinishedHandler(SendCSVFinished);
+
+            // The load and save events run through BeginInvoke, which takes one target only.
+            ContactsManager.ContactsLoad -= ContactsManager.Load;
+            ContactsManager.ContactsLoad += ContactsManager.Load;
+            ContactsManager.ContactsSave -= ContactsManager.Save;
+            ContactsManager.ContactsSave += ContactsManager.Save;
+            DistributionListManager.DLLoad -= DistributionListManager.Load;
+            DistributionListManager.DLLoad += DistributionListManager.Load;
+            DistributionListManager.DLSave -= DistributionListManager.Save;
+            DistributionListManager.DLSave += DistributionListManager.Save;
+
+            ContactsManager.ContactsChanged += ContactsManager_ContactChanged;
+            DistributionListManager.DLChanged += ContactsManager_ContactChanged;
+            MessagesManager.OutboxMessagesChanged += MessagesManager_OutboxMessagesChanged;
+            RecipientsManager.RecipientsListChanged += RecipientsManager_RecipientsListChanged;
+            Backend.BackendStateChanged += Backend_BackendStateChanged;
+            Backend.BackendDataReceived += Backend_BackendDataReceived;
+            Backend.SendCSVCompleted += Backend_SendCSVCompleted;
+            Backend.SendCSVEstimationOfTime += Backend_SendCSVEstimationOfTime;
+            Application.Idle += Application_Idle;
+        }
+
+        private void MainForm_Load(object sender, EventArgs e)
+        {
+            newSMS_ReportCheckBox.Checked = Settings.NewSMSReport;
+            newSMS_VoiceCheckBox.Checked = Settings.NewSMSVoice;
+            newSMS_ANumberCheckBox.Checked = Settings.NewSMSANumber;
+            sendCSV_ReportCheckBox.Checked = Settings.SendCSVReport;
+            sendCSV_VoiceCheckBox.Checked = Settings.SendCSVVoice;
+            sendCSV_ANumberCheckBox.Checked = Settings.SendCSVANumber;
+            sendCSV_SendRandomCheckBox.Checked = Settings.SendCSVRandom;
+
+            ContactsManager_ContactChanged();
+            RecountSmsText();
+            ReloadOutboxMessages();
+            tabControl_SelectedIndexChanged(tabControl, EventArgs.Empty);
+
+            // With complete settings the client goes online at once.
+            if (!string.IsNullOrEmpty(Settings.ConnectionAddress) && !string.IsNullOrEmpty(Settings.ConnectionUserName) && !string.IsNullOrEmpty(Settings.ConnectionPassword) && File.Exists(Helper.SettingsFileName))
+                Backend.Connect();
+        }
+
+        private void statusBar_StopButton_Click(object sender, EventArgs e)
+        {
+            if ((string)statusBar_StopButton.Tag == "SMS")
+            {
+                StatusManager.ProcessUpdateStatus(Messages.StopSendingSMS);
+                Backend.CancelSendSMS = true;
+            }
+            else if ((string)statusBar_StopButton.Tag == "CSV")
+            {
+                StatusManager.ProcessUpdateStatus(Messages.StopSendingCSV);
+                Backend.CancelSendCSV = true;
+            }
+        }
+
+        private void Application_Idle(object sender, EventArgs e)
+        {
+            deleteSelected_toolStripButton.Enabled = saveSelected_toolStripButton.Enabled = outbox_ListView.SelectedItems.Count > 0;
+            OdstranitOznacene_inbox.Enabled = ulozitOznacene_inbox.Enabled = inbox_ListView.SelectedItems.Count > 0;
+        }
+
+        private void Backend_BackendStateChanged(BackendState state)
+        {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new BackendStateChangedHandler(Backend_BackendStateChanged), state);
+                return;
+            }
+            ToolStripMenuItem item = state == BackendState.Online ? online_toolStripMenuItem : (state == BackendState.Connecting ? connecting_toolStripMenuItem : offline_toolStripMenuItem);
+            Connecting_toolStripSplitButton.Image = item.Image;
+            Connecting_toolStripSplitButton.Text = item.Text;
+            online_toolStripMenuItem.Checked = state == BackendState.Online;
+            offline_toolStripMenuItem.Checked = state == BackendState.Offline;
+        }
+
+        private void Backend_BackendDataReceived(string data)
+        {
+            Log.Debug(data);
+        }
+
+        private void Backend_SendCSVEstimationOfTime(TimeSpan running, TimeSpan remaining)
+        {
+            StatusManager.ProcessUpdateStatus(string.Format(Messages.SendCSVRunning, running.ToString(@"hh\:mm\:ss"), remaining.ToString(@"hh\:mm\:ss")));
+        }
+
+        /// <summary>
+        /// Refills the recipients combo: the manual-entry item, every number of every contact,
+        /// then the distribution lists.
+        /// </summary>
+        private void ContactsManager_ContactChanged()
+        {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new ContactsRefreshHandler(ContactsManager_ContactChanged));
+                return;
+            }
+            pridavatPrijemce = false;
+            newSMS_RecipientsBox.BeginUpdate();
+            newSMS_RecipientsBox.Items.Clear();
+            newSMS_RecipientsBox.Items.Add(new ContactListItem(Messages.RucniZadaniCisla, null, ContactType.HandWriting, null));
+            foreach (Contact contact in ContactsManager.Contacts)
+            {
+                foreach (ContactNumber number in contact.Numbers)
+                {
+                    if (!string.IsNullOrEmpty(number.Number))
+                        newSMS_RecipientsBox.Items.Add(new ContactListItem(contact.DisplayName, number.Number, ContactType.Contact, contact.ID));
+                }
+            }
+            if (DistributionListManager.DistributionLists != null)
+            {
+                foreach (DistributionList dl in DistributionListManager.DistributionLists)
+                    newSMS_RecipientsBox.Items.Add(new ContactListItem(dl.DisplayName, null, ContactType.DistributionList, dl.ID));
+            }
+            newSMS_RecipientsBox.SelectedIndex = 0;
+            newSMS_RecipientsBox.EndUpdate();
+            pridavatPrijemce = true;
+        }
+
+        private void MessagesManager_OutboxMessagesChanged()
+        {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new OutboxMessagesChangedHandler(MessagesManager_OutboxMessagesChanged));
+                return;
+            }
+            ReloadOutboxMessages();
+        }
+
+        /// <summary>
+        /// Fills the inbox page from list, newest first; a read message gets state image 1.
+        /// </summary>
+        private void inbox_showMessages()
+        {
+            inbox_ListView.BeginUpdate();
+            inbox_ListView.Items.Clear();
+            for (int i = list.Count - 1; i >= 0; i--)
+            {
+                InboxMessage message = list[i];
+                ListViewItem item = new ListViewItem();
+                item.StateImageIndex = message.Status ? 1 : 0;
+                item.SubItems.Add(string.IsNullOrEmpty(message.SenderName) ? message.Sender : message.SenderName);
+                item.SubItems.Add(message.Text);
+                item.SubItems.Add(Helper.ToTimeString(message.date));
+                inbox_ListView.Items.Add(item);
+            }
+            inbox_ListView.EndUpdate();
+        }
+
+        /// <summary>
+        /// Position in list of the first selected inbox row.
+        /// </summary>
+        private int GetInboxMsgIndex()
+        {
+            return GetInboxMsgIndex(inbox_ListView.SelectedItems[0].Index);
+        }
+
+        /// <summary>
+        /// Position in list of the given inbox row; rows show list from its end.
+        /// </summary>
+        private int GetInboxMsgIndex(int row)
+        {
+            return list.Count - 1 - row;
+        }
+
+        private void inbox_contextMenu_Opening(object sender, CancelEventArgs e)
+        {
+            bool one = inbox_ListView.SelectedItems.Count == 1;
+            inbox_openMenuItem.Enabled = one;
+            inbox_replyMenuItem.Enabled = one;
+            inbox_resendMenuItem.Enabled = one;
+            save_btn.Enabled = inbox_ListView.SelectedItems.Count > 0;
+            inbox_deleteMenuItem.Enabled = inbox_ListView.SelectedItems.Count > 0;
+            inbox_deleteAllMenuItem.Enabled = list.Count > 0;
+        }
+
+        /// <summary>
+        /// Shows the selected message and runs the inbox action the user picks.
+        /// </summary>
+        private void inbox_openMenuItem_Click(object sender, EventArgs e)
+        {
+            if (inbox_ListView.SelectedItems.Count == 0)
+                return;
+            InboxMessage message = list[GetInboxMsgIndex()];
+            switch (DetailSMSForm.ShowDetail(message))
+            {
+                case DetailResult.Reply:
+                    inbox_replyMenuItem_Click(sender, e);
+                    break;
+                case DetailResult.Resend:
+                    inbox_resendMenuItem_Click(sender, e);
+                    break;
+                case DetailResult.Delete:
+                    list.Remove(message);
+                    inbox_showMessages();
+                    break;
+            }
+        }
+
+        #endregion
+
         /// <summary>
         /// Provede znovununacteni odchozich zprav z pameti a jejich zobrazeni.
         /// </summary>
@@ -57,7 +296,7 @@ namespace Calmera.Aweg.Client
 						// With delivery disabled, only one placeholder follows the italic state
 						// cell, where the other branch adds a date and a count. The columns after
 						// it are shifted by one compared with that branch.
-						ListViewItem.ListViewSubItem dsi = item.SubItems.Add( DeliveryState.Disabled ); 
+						ListViewItem.ListViewSubItem dsi = item.SubItems.Add( Localization.DeliveryState.Disabled ); 
 						dsi.Font = new Font( dsi.Font, FontStyle.Italic );
                         item.SubItems.Add("--");    // nemame s cim znacit datum doruceni a pocet doruceni pokud je zakazano doruceni -
 					}
@@ -86,7 +325,7 @@ namespace Calmera.Aweg.Client
                     item.SubItems.Add(message.SendedCount.ToString());
                     if (message.IsDeliveryDisabled)
                     {
-                        ListViewItem.ListViewSubItem dsi = item.SubItems.Add(DeliveryState.Disabled);
+                        ListViewItem.ListViewSubItem dsi = item.SubItems.Add(Localization.DeliveryState.Disabled);
                         dsi.Font = new Font(dsi.Font, FontStyle.Italic);
                         item.SubItems.Add("--");    // nemame s cim znacit datum doruceni a pocet doruceni pokud je zakazano doruceni -
                     }
@@ -597,7 +836,7 @@ namespace Calmera.Aweg.Client
                         // SendSMSBegin expands it later.
                         recipient = new Recipient("+ " + item.Name, item.Id);
                     }
-                    else if (item.Type == ContactType.Telephone)
+                    else if (item.Type == ContactType.Contact)
                     {
                         recipient = new Recipient(item.Name, item.Number);
                     }
@@ -629,10 +868,10 @@ namespace Calmera.Aweg.Client
 
 				// Events are switched off during the bulk removal, and the list is refreshed once
 				// at the end instead of after each item.
-				this.ContactsManager.EventsEnabled = false;
+				ContactsManager.EventsEnabled = false;
 				foreach ( Recipient recipient in recipients )
 					RecipientsManager.Recipients.Remove( recipient );
-				this.ContactsManager.EventsEnabled = true;
+				ContactsManager.EventsEnabled = true;
 
 				RecipientsManager_RecipientsListChanged( );
 			}
@@ -726,7 +965,7 @@ namespace Calmera.Aweg.Client
                 // Named phone contacts are sent by number only, without the name. Each
                 // distribution list is flattened into its numbers. A list that no longer exists
                 // adds nobody, and duplicates are not removed.
-                if (recipient.Type == ContactType.HandWriting || recipient.Type == ContactType.Telephone)
+                if (recipient.Type == ContactType.HandWriting || recipient.Type == ContactType.Contact)
                 {
                     recipients.Add(new Recipient(recipient.Number));
                 }
@@ -917,8 +1156,8 @@ namespace Calmera.Aweg.Client
                 //Read file
                 Encoding defaultEncoding = Encoding.Default;
                 // The file is split on line feeds only, so a carriage return stays at the end of
-                // each message text. The detected encoding is returned through the out parameter.
-                string[] lines = Helper.ReadFileContent(sendCSV_FileNameTextBox.Text, out defaultEncoding, Encoding.Default).Split('\n');
+                // each message text. The detected encoding is returned through the ref parameter.
+                string[] lines = Helper.ReadFileContent(sendCSV_FileNameTextBox.Text, ref defaultEncoding, Encoding.Default).Split('\n');
 				Log.InfoFormat("File encoding is {0}", defaultEncoding.WebName);
 				
                 for (int i = 0; i < lines.Length; i++)
