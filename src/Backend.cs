@@ -78,6 +78,10 @@ namespace Calmera.Aweg.Client
 
         private static Thread _sendCSVThread = null;
         private static Process _backendProcess = null;
+        /// <summary>
+        /// The persistent backend, whose standard input takes the acknowledgements.
+        /// </summary>
+        internal static Process BackendProcess { get { return _backendProcess; } }
         private static BackendAcknowledgeManager baManager = new BackendAcknowledgeManager();
         private static Thread _backendThread = null;
         private static bool _backendRestartOnExit = true;
@@ -951,7 +955,8 @@ namespace Calmera.Aweg.Client
                     }
 
                     Log.Info("Backend.SendSMS finished");
-                    lstMessages.Add(outboxSmsMessage);
+                    if (outboxSmsMessage != null)
+                        lstMessages.Add(outboxSmsMessage);
                 }
 
                 return lstMessages.ToArray();
@@ -1005,6 +1010,7 @@ namespace Calmera.Aweg.Client
                 MessageBox.Show(Messages.SendCSVRunning);
                 return;
             }
+            CancelSendCSV = false;
 
             // The keys must match the ones SendCSV reads back; a missing key makes SendCSV throw,
             // which its catch swallows silently.

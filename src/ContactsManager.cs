@@ -140,6 +140,7 @@ namespace Calmera.Aweg.Client
 
         internal static void Save()
         {
+            Directory.CreateDirectory(Helper.ApplicationDataFolder);
             Save(Helper.ContactsFileName);
         }
         internal static void Save(string filename)

@@ -85,6 +85,7 @@ namespace Calmera.Aweg.Client
         public static void UpdateContact(Contact contact)
         {
             bool saveNeeded = false;
+            if (DistributionLists == null) return;//lists not loaded yet
 
             foreach (DistributionList dl in DistributionLists)
             {
@@ -127,6 +128,7 @@ namespace Calmera.Aweg.Client
 
         public static void DeleteContact(object contactId)
         {
+            if (DistributionLists == null) return;//lists not loaded yet
             foreach (DistributionList dl in DistributionLists)
             {
                 foreach (DistributionListItem li in dl.Numbers)
@@ -205,6 +207,7 @@ namespace Calmera.Aweg.Client
 
         internal static void Save()
         {
+            Directory.CreateDirectory(Helper.ApplicationDataFolder);
             Save(Helper.DistributionListsFileName);
         }
 

@@ -83,9 +83,12 @@ namespace Calmera.Aweg.Client
                 catch
                 {
                     System.Windows.Forms.MessageBox.Show(Localization.Messages.Import3FormatError_Text, Localization.Messages.Import3FormatError_Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
                 }
                 
                 Contact[] tmp = ContactsManager.Load(toolsImport3_openFileDialog.FileName);
+                // Imported contacts are new ones: -1 gives them fresh IDs when saved below.
+                foreach (Contact c in tmp) c.ID = -1;
                 ContactsManager.Contacts.AddRange(tmp);
                 if (successfulLoading == true)
                     System.Windows.Forms.MessageBox.Show(Localization.Messages.Import3OK_Text, Localization.Messages.Import3OK_Title, MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -100,7 +103,6 @@ namespace Calmera.Aweg.Client
         {
             if (toolsExport3_saveFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                Contact[] tmp;
                 try
                 {
                     ContactsManager.Save(toolsExport3_saveFileDialog.FileName);
@@ -108,9 +110,8 @@ namespace Calmera.Aweg.Client
                 catch (Exception exc)
                 {
                     System.Windows.Forms.MessageBox.Show(Localization.Messages.Export3FormatError_Text + exc.ToString(), Localization.Messages.Export3FormatError_Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
                 }
-                tmp = ContactsManager.Load(toolsImport3_openFileDialog.FileName);
-                ContactsManager.Contacts.AddRange(tmp);
                 System.Windows.Forms.MessageBox.Show(Localization.Messages.Export3OK_Text, Localization.Messages.Export3OK_Title, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }            

@@ -577,8 +577,8 @@ namespace Calmera.Aweg.Client
 
 		private void newContactMenuItem_Click(object sender, System.EventArgs e)
 		{
-			// With the integrated editor, the new contact is only added to the in-memory list here
-			// and is not saved. Otherwise, creating the contact is left to whoever subscribed to
+			// With the integrated editor, the new contact is added to the list and saved (which gives
+			// it its ID). Otherwise, creating the contact is left to whoever subscribed to
 			// AddContact.
 			if (UseIntegratedAddressBookEditor)
 			{
@@ -586,6 +586,7 @@ namespace Calmera.Aweg.Client
 			if( f.ShowDialog() == DialogResult.OK )
 			{
 				ContactsManager.Contacts.Add( f.Contact );
+				ContactsManager.ContactsSaveBegin( );
 				Log.Info("Created new contact");
 			}
 			}
@@ -944,6 +945,8 @@ namespace Calmera.Aweg.Client
         private void SendSMSBegin()
         {
             Log.Info("Send SMS begin");
+            // A stop or abort of an earlier send must not cancel this one.
+            Backend.CancelSendSMS = false;
             
             // Volba zobrazeni odesilani
             if ( Settings.ShowSendDetails )

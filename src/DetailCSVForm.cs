@@ -1,0 +1,66 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+
+namespace Calmera.Aweg.Client
+{
+    /// <summary>
+    /// Lists the rows of a sent CSV file with their delivery state; can delete the outbox entry.
+    /// </summary>
+    internal class DetailCSVForm : Form
+    {
+        private const string DateFormat = "dd.MM.yyyy HH:mm:ss";
+
+        /// <summary>
+        /// Delete when the user chose to delete the message, else None.
+        /// </summary>
+        public static DetailResult ShowDetail(OutboxCSVMessage message)
+        {
+            using (DetailCSVForm form = new DetailCSVForm(message))
+            {
+                return form.ShowDialog() == DialogResult.Abort ? DetailResult.Delete : DetailResult.None;
+            }
+        }
+
+        private DetailCSVForm(OutboxCSVMessage message)
+        {
+            Text = Path.GetFileName(message.FileName) + " - " + message.SendedDateText;
+            StartPosition = FormStartPosition.CenterParent;
+            ClientSize = new Size(640, 320);
+            ShowInTaskbar = false;
+
+            ListView list = new ListView();
+            list.View = View.Details;
+            list.FullRowSelect = true;
+            list.Dock = DockStyle.Fill;
+            list.Columns.Add("Number", 110);
+            list.Columns.Add("Text", 230);
+            list.Columns.Add("Sent", 120);
+            list.Columns.Add("State", 70);
+            list.Columns.Add("Delivered", 120);
+            foreach (RecipientCSV r in message.Recipients)
+            {
+                string state = Localization.DeliveryState.ResourceManager.GetString(r.State.ToString()) ?? r.State.ToString();
+                list.Items.Add(new ListViewItem(new string[] { r.Number, r.Text, r.Date.ToString(DateFormat), state,
+                    r.State == DeliveryState.Delivered ? r.DeliveredDate.ToString(DateFormat) : "" }));
+            }
+
+            FlowLayoutPanel buttons = new FlowLayoutPanel();
+            buttons.Dock = DockStyle.Bottom;
+            buttons.FlowDirection = FlowDirection.RightToLeft;
+            buttons.Height = 34;
+            Button close = new Button();
+            close.Text = "Close";
+            close.DialogResult = DialogResult.Cancel;
+            Button delete = new Button();
+            delete.Text = "Delete";
+            delete.DialogResult = DialogResult.Abort;
+            buttons.Controls.Add(close);
+            buttons.Controls.Add(delete);
+            Controls.Add(list);
+            Controls.Add(buttons);
+            CancelButton = close;
+        }
+    }
+}
