@@ -191,9 +191,9 @@ namespace Calmera.Aweg.Client
 
             _backendProcess.Start();
 
-            // Cuts the argument string at its last colon and appends a fixed masked tail, so the
-            // connection details form never shows the text that followed that colon.
-            Calmera.Aweg.Client.ConnectionDetailsForm.Argument = _backendProcess.StartInfo.Arguments.Remove(_backendProcess.StartInfo.Arguments.LastIndexOf(':')) + ":**** -G -M";
+            // Cuts the argument string at the colon after "-l USER" and appends a fixed masked tail, so the
+            // connection details form never shows the password nor the proxy credentials after it.
+            Calmera.Aweg.Client.ConnectionDetailsForm.Argument = _backendProcess.StartInfo.Arguments.Remove(_backendProcess.StartInfo.Arguments.IndexOf(':', _backendProcess.StartInfo.Arguments.IndexOf(" -l "))) + ":**** -G -M";
 
             Calmera.Aweg.Client.ConnectionDetailsForm.ID = _backendProcess.Id.ToString();
             Calmera.Aweg.Client.ConnectionDetailsForm.Time = _backendProcess.StartTime.ToString();
@@ -895,9 +895,12 @@ namespace Calmera.Aweg.Client
                                         {
                                             DeliveryInfo di = new DeliveryInfo(rid);
                                             // With reports off, the delivery info is marked
-                                            // Disabled so no report is expected for it.
+                                            // Disabled so no report is expected for it; with
+                                            // reports on it is SentOut until its report comes.
                                             if (!report)
                                                 di.State = DeliveryState.Disabled;
+                                            else
+                                                di.State = DeliveryState.SentOut;
                                             rcp.DeliveryInfo.Add(di);
                                         }
                                     }
@@ -1313,7 +1316,7 @@ namespace Calmera.Aweg.Client
                                     new FileStream(
                                         filename.Remove((filename.Length - 4)) + Common.Filesufix + ptps.Count +
                                         ".csv",
-                                        FileMode.OpenOrCreate, FileAccess.ReadWrite);
+                                        FileMode.Create, FileAccess.ReadWrite);
 
                                 StreamWriter sw = new StreamWriter(stream3, enc2);
 

@@ -35,7 +35,8 @@ namespace Calmera.Aweg.Client
             AddControl(new Label(), "Lists:", 8, 42, 200);
             AddControl(listsBox, null, 8, 60, 200).Height = 250;
             AddControl(new Label(), "Numbers in the list:", 220, 42, 330);
-            AddControl(itemsBox, null, 220, 60, 330).Height = 184;
+            AddControl(itemsBox, null, 220, 60, 330).Height = 170;
+            AddControl(new Label(), "Contact and number to add:", 220, 236, 330);
             AddControl(contactBox, null, 220, 254, 160);
             AddControl(numberBox, null, 385, 254, 165);
             AddButton("&Add", 220, 284, AddNumber);

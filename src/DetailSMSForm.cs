@@ -110,6 +110,7 @@ namespace Calmera.Aweg.Client
                 form.Controls.Add(textBox);
                 form.Controls.Add(label);
                 form.Controls.Add(buttons);
+                form.ActiveControl = close;
                 form.ShowDialog();
                 return result;
             }

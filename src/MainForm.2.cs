@@ -652,7 +652,7 @@ namespace Calmera.Aweg.Client
 				}
 				// A number that begins with 420 gets a leading plus before it is shown. After that
 				// the stored value no longer starts with 420, so later ticks leave it as it is.
-				if (Settings.ANumber.StartsWith("420"))
+				if (Settings.ANumber != null && Settings.ANumber.StartsWith("420"))
 				{
 					Settings.ANumber = Settings.ANumber.Insert(0, "+");
 				}

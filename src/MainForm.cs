@@ -78,6 +78,23 @@ namespace Calmera.Aweg.Client
             Backend.SendCSVCompleted += Backend_SendCSVCompleted;
             Backend.SendCSVEstimationOfTime += Backend_SendCSVEstimationOfTime;
             Application.Idle += Application_Idle;
+            Disposed += new EventHandler(MainForm_Disposed);
+        }
+
+        /// <summary>
+        /// Detaches the form from the static events it joined, so a disposed form gets no calls.
+        /// </summary>
+        private void MainForm_Disposed(object sender, EventArgs e)
+        {
+            ContactsManager.ContactsChanged -= ContactsManager_ContactChanged;
+            DistributionListManager.DLChanged -= ContactsManager_ContactChanged;
+            MessagesManager.OutboxMessagesChanged -= MessagesManager_OutboxMessagesChanged;
+            RecipientsManager.RecipientsListChanged -= RecipientsManager_RecipientsListChanged;
+            Backend.BackendStateChanged -= Backend_BackendStateChanged;
+            Backend.BackendDataReceived -= Backend_BackendDataReceived;
+            Backend.SendCSVCompleted -= Backend_SendCSVCompleted;
+            Backend.SendCSVEstimationOfTime -= Backend_SendCSVEstimationOfTime;
+            Application.Idle -= Application_Idle;
         }
 
         private void MainForm_Load(object sender, EventArgs e)
@@ -132,6 +149,9 @@ namespace Calmera.Aweg.Client
             Connecting_toolStripSplitButton.Text = item.Text;
             online_toolStripMenuItem.Checked = state == BackendState.Online;
             offline_toolStripMenuItem.Checked = state == BackendState.Offline;
+            // A new backend is connecting (after Disconect the process is gone): show its details.
+            if (state == BackendState.Connecting && Backend.BackendProcess != null && Settings.ShowConnectionDetails)
+                ConnectionDetailsForm.ShowDetails();
         }
 
         private void Backend_BackendDataReceived(string data)
@@ -141,7 +161,7 @@ namespace Calmera.Aweg.Client
 
         private void Backend_SendCSVEstimationOfTime(TimeSpan running, TimeSpan remaining)
         {
-            StatusManager.ProcessUpdateStatus(string.Format(Messages.SendCSVRunning, running.ToString(@"hh\:mm\:ss"), remaining.ToString(@"hh\:mm\:ss")));
+            StatusManager.ProcessUpdateStatus(string.Format(Messages.SendCSVEstimation, running.ToString(@"hh\:mm\:ss"), remaining.ToString(@"hh\:mm\:ss")));
         }
 
         /// <summary>

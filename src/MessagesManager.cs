@@ -18,11 +18,6 @@ namespace Calmera.Aweg.Client
     {
         private List<IOutboxMessage> _list = new List<IOutboxMessage>();
 
-        internal object SyncRoot
-        {
-            get { return _list; }
-        }
-
         /// <summary>
         /// The message with the given id, else null.
         /// </summary>
@@ -64,19 +59,22 @@ namespace Calmera.Aweg.Client
         }
 
         /// <summary>
-        /// Puts the stored messages first and keeps those added in memory meanwhile (by id).
+        /// Puts the stored messages before those in memory; a message in memory wins over a
+        /// stored one with its id.
         /// </summary>
         internal void Merge(IOutboxMessage[] stored)
         {
             lock (_list)
             {
-                List<IOutboxMessage> merged = new List<IOutboxMessage>(stored);
-                foreach (IOutboxMessage m in _list)
+                List<IOutboxMessage> merged = new List<IOutboxMessage>();
+                foreach (IOutboxMessage s in stored)
                 {
-                    if (!merged.Exists(delegate(IOutboxMessage s) { return s.ID == m.ID; }))
-                        merged.Add(m);
+                    if (!_list.Exists(delegate(IOutboxMessage m) { return m.ID == s.ID; }))
+                        merged.Add(s);
                 }
-                _list = merged;
+                merged.AddRange(_list);
+                _list.Clear();
+                _list.AddRange(merged);
             }
         }
     }
@@ -128,10 +126,10 @@ namespace Calmera.Aweg.Client
         private static void MessagesOutboxLoadEnd(IAsyncResult result)
         {
             _load.EndInvoke(result);
+            OutboxMessagesChangedEvent();
             Thread.CurrentThread.CurrentCulture = AppLanguage.AppCultureInfo;
             Thread.CurrentThread.CurrentUICulture = AppLanguage.AppCultureInfo;
             StatusManager.AddStatusText(Messages.SendedMessageLoaded);
-            OutboxMessagesChangedEvent();
         }
 
         internal static void MessagesOutboxSaveBegin()

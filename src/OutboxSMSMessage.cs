@@ -151,16 +151,15 @@ namespace Calmera.Aweg.Client
         }
 
         /// <summary>
-        /// The state of a message's parts: Error or NotDelivered when a part was reported so
-        /// (a fresh part is NotDelivered without a date and still counts as sent out), Disabled
-        /// or Delivered when all parts are, else SentOut.
+        /// The state of a message's parts: Error or NotDelivered when a part was reported so,
+        /// Disabled or Delivered when all parts are, else SentOut (reports awaited).
         /// </summary>
         internal static DeliveryState StateOf(IEnumerable<DeliveryInfo> infos)
         {
             bool allDisabled = true, allDelivered = true;
             foreach (DeliveryInfo di in infos)
             {
-                if (di.State == DeliveryState.Error || (di.State == DeliveryState.NotDelivered && di.Date != DateTime.MinValue))
+                if (di.State == DeliveryState.Error || di.State == DeliveryState.NotDelivered)
                     return di.State;
                 allDisabled &= di.State == DeliveryState.Disabled;
                 allDelivered &= di.State == DeliveryState.Delivered;

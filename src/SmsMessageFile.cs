@@ -106,13 +106,13 @@ namespace Calmera.Aweg.Client
               XmlElement element = (XmlElement)childNode;
                 string displayName = null;
                 // displayName is optional because Save leaves it out when it is null or empty. In
-                // that case the recipient comes back with a null name, not an empty one.
+                // that case the recipient comes back as a typed number with a null name.
                 if (element.Attributes["displayName"] != null)
                 {
                     displayName = element.Attributes["displayName"].Value;
                 }
                 // The number attribute is required; a Recipient element without it throws here.
-                result.Recipients.Add(new Recipient(displayName, element.Attributes["number"].Value));
+                result.Recipients.Add(displayName == null ? new Recipient(element.Attributes["number"].Value) : new Recipient(displayName, element.Attributes["number"].Value));
             }
             return result;
         }

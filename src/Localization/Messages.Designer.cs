@@ -629,6 +629,12 @@ namespace Calmera.Aweg.Client.Localization {
             }
         }
         
+        internal static string SendCSVEstimation {
+            get {
+                return ResourceManager.GetString("SendCSVEstimation", resourceCulture);
+            }
+        }
+        
         internal static string SendedMessage {
             get {
                 return ResourceManager.GetString("SendedMessage", resourceCulture);

@@ -1,5 +1,8 @@
 using Xunit;
 
+// The client keeps its state in static members (Backend, Settings, managers): tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Calmera.Aweg.Client.Tests
 {
     public class NewSmsTests

@@ -1,0 +1,203 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using Calmera.Aweg.Client.Localization;
+using Xunit;
+
+namespace Calmera.Aweg.Client.Tests
+{
+    public class CsvTests
+    {
+        private static Form _statusForm;
+
+        /// <summary>
+        /// Sends a CSV file through Backend.SendCSVBegin against the backend stand-in and returns
+        /// every message SendCSVCompleted reported, pumping the status bar's calls meanwhile.
+        /// </summary>
+        private static List<OutboxCSVMessage> SendCsv(string fileName, bool report)
+        {
+            InitStatus();
+            Environment.SetEnvironmentVariable("SMSBACKEND_DATA", Path.Combine(Path.GetDirectoryName(fileName), "gateway"));
+            Settings.ConnectionAddress = "https://localhost";
+            Settings.ConnectionUserName = "demo";
+            Settings.ConnectionPassword = "demo";
+            List<OutboxCSVMessage> results = new List<OutboxCSVMessage>();
+            Backend.SendCSVCompletedHandler handler = delegate(OutboxCSVMessage m) { lock (results) results.Add(m); };
+            Backend.SendCSVCompleted += handler;
+            try
+            {
+                Backend.SendCSVBegin(fileName, false, report, false, false, false);
+                Thread thread = (Thread)typeof(Backend).GetField("_sendCSVThread", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                DateTime end = DateTime.Now.AddSeconds(60);
+                while (thread.IsAlive && DateTime.Now < end)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(20);
+                }
+            }
+            finally
+            {
+                Backend.SendCSVCompleted -= handler;
+            }
+            return results;
+        }
+
+        private static void InitStatus()
+        {
+            if (_statusForm != null)
+                return;
+            _statusForm = new Form();
+            IntPtr handle = _statusForm.Handle;
+            StatusManager.Init(_statusForm, new ToolStripStatusLabel(), new ToolStripProgressBar());
+        }
+
+        private static string TempFile(string name, string content, Encoding encoding)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "csvtests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string path = Path.Combine(dir, name);
+            File.WriteAllText(path, content, encoding);
+            return path;
+        }
+
+        [Fact]
+        public void SendCsvKeepsEveryRowAsARecipientOfOneOutboxMessage()
+        {
+            string longText = new string('x', 170);
+            string file = TempFile("list.csv", "420777000001;Příliš žluťoučký kůň\r\n420777000002;" + longText + "\r\n420777000003;third; with separator\r\n", new UTF8Encoding(false));
+
+            // A stop of an earlier send must not cancel this one.
+            Backend.CancelSendCSV = true;
+            List<OutboxCSVMessage> results = SendCsv(file, true);
+
+            OutboxCSVMessage csv = Assert.Single(results);
+            Assert.NotEqual(0UL, csv.ID);
+            Assert.Equal(3, csv.SendedCount);
+            Assert.False(csv.IsDeliveryDisabled);
+            Assert.Equal(new[] { "420777000001", "420777000002", "420777000003" }, csv.Recipients.ConvertAll(r => r.Number).ToArray());
+            Assert.Equal(new[] { "Příliš žluťoučký kůň", longText, "third; with separator" }, csv.Recipients.ConvertAll(r => r.Text).ToArray());
+            Assert.All(csv.Recipients, r => Assert.Equal(DeliveryState.SentOut, r.State));
+            Assert.Equal(3, new HashSet<string>(csv.Recipients.ConvertAll(r => r.ID)).Count);
+
+            // The recipients were saved in their own file and come back for the stored message.
+            OutboxCSVMessage stored = new OutboxCSVMessage();
+            stored.ID = csv.ID;
+            Assert.Equal(csv.Recipients[1].ID, stored.GetRecipientByDeliveryID(csv.Recipients[1].ID).ID);
+            Assert.Equal(longText, stored.Recipients[1].Text);
+        }
+
+        [Fact]
+        public void SeverityTwoStopWritesTheUnsentRowsToANewFile()
+        {
+            string file = TempFile("stop.csv", "420777000001;first\r\n12;rejected number\r\n420777000003;third\r\n", new UTF8Encoding(false));
+            string unsent = file.Remove(file.Length - 4) + Common.Filesufix + "2.csv";
+            // A file of the same name left from an earlier stop is replaced, not overwritten in part.
+            File.WriteAllText(unsent, new string('#', 200));
+
+            List<OutboxCSVMessage> results = SendCsv(file, false);
+
+            Assert.Single(results[0].Recipients);
+            Assert.Null(results[results.Count - 1]);
+            Assert.True(MainForm.chyba_odesilani);
+            MainForm.chyba_odesilani = false;
+            Assert.Equal(unsent, MainForm.jmenoFilu);
+            Assert.Equal(new[] { "12;rejected number", "420777000003;third" }, File.ReadAllLines(unsent));
+            Assert.Equal("1 z 3", MainForm.er.odeslanoZ);
+            Assert.Equal(2, MainForm.er.zbyvaji);
+            Assert.Contains("Invalid row 2", MainForm.er.duvod);
+        }
+
+        [Fact]
+        public void PreviewRowRulesAcceptBlankLinesAndAsciiDigitNumbersOnly()
+        {
+            // The preview splits the file on '\n', so CRLF lines keep their '\r'.
+            Assert.True(Helper.isItCorrectLine(""));
+            Assert.True(Helper.isItCorrectLine("\r"));
+            Assert.True(Helper.isItCorrectLine("  \t"));
+            Assert.False(Helper.isItCorrectLine("420777000001 no separator\r"));
+
+            Assert.True(Helper.isItOnlyNumbers("420777000001"));
+            Assert.False(Helper.isItOnlyNumbers(""));
+            Assert.False(Helper.isItOnlyNumbers("+420777000001"));
+            Assert.False(Helper.isItOnlyNumbers("420 777 000"));
+            Assert.False(Helper.isItOnlyNumbers("420777000001\r"));
+            // Other scripts' digits are no numbers the gateway takes.
+            Assert.False(Helper.isItOnlyNumbers("٤٢٠٧٧٧"));
+            Assert.False(Helper.isItOnlyNumbers("４２０７７７"));
+        }
+
+        [Fact]
+        public void FileEncodingComesFromTheBomElseFromUtf8Validity()
+        {
+            Assert.Same(Encoding.UTF8, Helper.GetFileEncoding(TempFile("a.csv", "420;ř", new UTF8Encoding(true))));
+            Assert.Same(Encoding.UTF8, Helper.GetFileEncoding(TempFile("b.csv", "420;ř", new UTF8Encoding(false))));
+            Assert.Same(Encoding.UTF8, Helper.GetFileEncoding(TempFile("c.csv", "", new UTF8Encoding(false))));
+
+            string utf16 = TempFile("d.csv", "420;ř", Encoding.Unicode);
+            Encoding found = Helper.GetFileEncoding(utf16);
+            Assert.Equal(Encoding.Unicode, found);
+            // The send page and Backend.SendCSV accept only these two.
+            Assert.True(found != Encoding.UTF8 && found != Encoding.Default);
+            Encoding read = null;
+            Assert.Equal("420;ř", Helper.ReadFileContent(utf16, ref read, Encoding.Default));
+            Assert.Equal(Encoding.Unicode, read);
+
+            string cp1250 = TempFile("e.csv", "", Encoding.ASCII);
+            File.WriteAllBytes(cp1250, new byte[] { 0x34, 0x32, 0x30, 0x3B, 0xF8, 0x65 });
+            Assert.Same(Encoding.Default, Helper.GetFileEncoding(cp1250));
+        }
+
+        [Fact]
+        public void ReportsUpdateTheDeliverySummaryOfACsvMessage()
+        {
+            InitStatus();
+            OutboxCSVMessage csv = new OutboxCSVMessage();
+            csv.ID = 990000000UL + (ulong)new Random().Next(1000000);
+            csv.FileName = "/tmp/report.csv";
+            foreach (string n in new[] { "1", "2", "3" })
+            {
+                RecipientCSV r = csv.Recipients.Add("42077700000" + n, "text " + n);
+                r.ID = "d" + n;
+                r.State = DeliveryState.SentOut;
+            }
+            MethodInfo parser = typeof(Backend).GetMethod("BackendDataParser", BindingFlags.NonPublic | BindingFlags.Static);
+            MessagesManager.OutboxMessages.Add(csv);
+            try
+            {
+                Assert.Equal(0, csv.DeliveredCount);
+                Assert.Equal("", csv.DeliveredDateText);
+
+                parser.Invoke(null, new object[] { "08:45:02 REPORT:d2," + csv.ID + ",2,27/10/2006 08:45:02" });
+                Assert.Equal(DeliveryState.Delivered, csv.Recipients[1].State);
+                Assert.Equal(1, csv.DeliveredCount);
+                Assert.Equal("27.10.2006 08:45:02", csv.DeliveredDateText);
+
+                // A report of another state counts nothing; nothing changed since.
+                parser.Invoke(null, new object[] { "09:00:00 REPORT:d1," + csv.ID + ",5,27/10/2006 09:00:00" });
+                Assert.Equal(DeliveryState.NotDelivered, csv.Recipients[0].State);
+                Assert.Equal(1, csv.DeliveredCount);
+                Assert.False(csv.UpdateDelivery());
+
+                // The last delivery date is the latest of the delivered recipients.
+                csv.Recipients[2].AddDeliveryInfo("d3", DeliveryState.Delivered, "27/10/2006 10:00:00");
+                Assert.True(csv.UpdateDelivery());
+                Assert.Equal(2, csv.DeliveredCount);
+                Assert.Equal("27.10.2006 10:00:00", csv.DeliveredDateText);
+
+                OutboxCSVMessage stored = new OutboxCSVMessage();
+                stored.ID = csv.ID;
+                Assert.Equal(new[] { DeliveryState.NotDelivered, DeliveryState.Delivered, DeliveryState.Delivered }, stored.Recipients.ConvertAll(r => r.State).ToArray());
+                Assert.Equal(2, stored.DeliveredCount);
+                Assert.Equal("27.10.2006 10:00:00", stored.DeliveredDateText);
+            }
+            finally
+            {
+                MessagesManager.OutboxMessages.Remove(csv);
+            }
+        }
+    }
+}

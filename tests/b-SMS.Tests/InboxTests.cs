@@ -1,0 +1,64 @@
+using System;
+using System.IO;
+using System.Threading;
+using Xunit;
+
+namespace Calmera.Aweg.Client.Tests
+{
+    public class InboxTests
+    {
+        /// <summary>
+        /// J7: an SM line of the backend becomes a queued inbox message under the contact's name;
+        /// once acknowledged, the next connection does not deliver it again.
+        /// </summary>
+        [Fact]
+        public void ReceivedSmsIsQueuedUnderContactNameAndAcknowledged()
+        {
+            string data = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Directory.CreateDirectory(Path.Combine(data, "incoming"));
+            Environment.SetEnvironmentVariable("SMSBACKEND_DATA", data);
+            File.WriteAllText(Path.Combine(data, "incoming", "a.txt"), "+420777123456\nHello, Alice");
+            File.WriteAllText(Path.Combine(data, "incoming", "b.txt"), "+420600000000\nFrom a stranger");
+            Contact alice = ContactsManager.Contacts.Add(990001, "Alice");
+            alice.Numbers.Add(new ContactNumber(ContactNumberType.MobileTelephoneNumber, "+420777123456"));
+            Backend.BackendStateChangedHandler ignore = delegate { };
+            Backend.BackendStateChanged += ignore;
+            try
+            {
+                Settings.ConnectionAddress = "gateway.example";
+                Settings.ConnectionUserName = "demo";
+                Settings.ConnectionPassword = "demo";
+                MainForm.newSmsRecived.Clear();
+
+                Backend.Connect();
+                Assert.True(WaitFor(() => MainForm.newSmsRecived.Count == 2));
+                InboxMessage fromAlice = (InboxMessage)MainForm.newSmsRecived.ToArray()[0];
+                InboxMessage fromStranger = (InboxMessage)MainForm.newSmsRecived.ToArray()[1];
+                Assert.Equal("Alice", fromAlice.SenderName);
+                Assert.Equal("Hello, Alice", fromAlice.Text);
+                Assert.Null(fromStranger.SenderName);
+                Thread.Sleep(1500);
+                Backend.Disconect();
+
+                MainForm.newSmsRecived.Clear();
+                Backend.Connect();
+                Assert.True(WaitFor(() => Backend.IsOnline));
+                Thread.Sleep(2500);
+                Assert.Empty(MainForm.newSmsRecived);
+            }
+            finally
+            {
+                Backend.Disconect();
+                Backend.BackendStateChanged -= ignore;
+                ContactsManager.Contacts.Clear();
+            }
+        }
+
+        internal static bool WaitFor(Func<bool> condition)
+        {
+            for (int i = 0; i < 150 && !condition(); i++)
+                Thread.Sleep(100);
+            return condition();
+        }
+    }
+}
