@@ -385,8 +385,8 @@ namespace Calmera.Aweg.Client
             }
 
             // Setting these controls fires their handlers, which write Settings and
-            // SettingsArrayChanged with the values just snapshotted. If SMSAvabilityList is null,
-            // Split throws and every assignment after it in this block is skipped.
+            // SettingsArrayChanged with the values just snapshotted. A null SMSAvabilityList (never
+            // online) leaves the list empty, so the other controls still get their values.
             try
             {
                 if (Settings.ToPC == true)
@@ -398,7 +398,7 @@ namespace Calmera.Aweg.Client
                     this.tel_radioButton.Checked = true;
                 }
                 this.SMSavailability_comboBox.Items.Clear();
-                string[] SMSdostupnostList = Settings.SMSAvabilityList.Split(';');
+                string[] SMSdostupnostList = Settings.SMSAvabilityList == null ? new string[0] : Settings.SMSAvabilityList.Split(';');
                 for (int i = 0; i < SMSdostupnostList.Length; i++)
                 {
                     this.SMSavailability_comboBox.Items.Add(SMSdostupnostList[i]);

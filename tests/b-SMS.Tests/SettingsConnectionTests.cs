@@ -147,7 +147,7 @@ namespace Calmera.Aweg.Client.Tests
         public void ConnectedLineValuesAreReadIntoSettings()
         {
             Account("U_anumber=777123456", "U_prepaid_account=42/99.50/2031-01-31", "U_smATExpiry=3", "S_smATExpiryList=1/3/7",
-                "U_smForwardType=MFO", "U_smForwardTargetEmail=a%40b.cz");
+                "U_smForwardType=MFO", "U_smForwardTargetEmail=a@b.cz");
 
             Backend.Connect();
             Assert.True(WaitFor(() => Backend.IsOnline));
