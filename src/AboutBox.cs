@@ -28,6 +28,7 @@ namespace Calmera.Aweg.Client
             TextBox aboutTextBox = new TextBox();
             aboutTextBox.Multiline = true;
             aboutTextBox.ReadOnly = true;
+            aboutTextBox.TabStop = false;
             aboutTextBox.ScrollBars = ScrollBars.Vertical;
             aboutTextBox.Text = (Messages.AboutApp ?? "").Replace("\r\n", "\n").Replace("\n", Environment.NewLine)
                 + Environment.NewLine + Environment.NewLine + "SMSBackend: " + BackendVersion();

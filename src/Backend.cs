@@ -1374,6 +1374,10 @@ namespace Calmera.Aweg.Client
             {
                 if (process != null)
                 {
+                    // A cancelled backend may be blocked writing output nobody reads, so its error
+                    // output would never end: it is stopped first.
+                    if (CancelSendCSV && !process.HasExited)
+                        process.Kill();
                     // Backend error output is shown to the user after the send, with literal "\n"
                     // in the localized prefix turned into line breaks.
                     if (!process.StandardError.EndOfStream)

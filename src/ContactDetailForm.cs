@@ -13,6 +13,7 @@ namespace Calmera.Aweg.Client
         private Font _boldFont;
 
         private bool update = true;
+        private Button _menuButton;
 
         public ContactDetailForm()
         {
@@ -35,6 +36,7 @@ namespace Calmera.Aweg.Client
 
         private void button1_Click(object sender, EventArgs e)
         {
+            _menuButton = (Button)sender;
             contextMenuStrip1.Show((Control)sender, 0, number1ChangeButton.Height);
         }
 
@@ -127,9 +129,9 @@ namespace Calmera.Aweg.Client
             Label numberLabel = null;
             TextBox numberTextBox =null;
 
-            // The menu's source is the change button that opened it; any other source changes
-            // nothing.
-            Button clickButton = ((ContextMenuStrip)sender).SourceControl as Button;
+            // The menu's source is the change button that opened it (Mono leaves SourceControl
+            // unset, so button1_Click keeps it too); any other source changes nothing.
+            Button clickButton = ((ContextMenuStrip)sender).SourceControl as Button ?? _menuButton;
 
             if (clickButton == number1ChangeButton)
             {

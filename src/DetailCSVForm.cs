@@ -26,8 +26,8 @@ namespace Calmera.Aweg.Client
         private DetailCSVForm(OutboxCSVMessage message)
         {
             Text = Path.GetFileName(message.FileName) + " - " + message.SendedDateText;
-            StartPosition = FormStartPosition.CenterParent;
-            ClientSize = new Size(640, 320);
+            StartPosition = FormStartPosition.CenterScreen;
+            ClientSize = new Size(720, 320);
             ShowInTaskbar = false;
 
             ListView list = new ListView();
@@ -36,9 +36,9 @@ namespace Calmera.Aweg.Client
             list.Dock = DockStyle.Fill;
             list.Columns.Add("Number", 110);
             list.Columns.Add("Text", 230);
-            list.Columns.Add("Sent", 120);
-            list.Columns.Add("State", 70);
-            list.Columns.Add("Delivered", 120);
+            list.Columns.Add("Sent", 135);
+            list.Columns.Add("State", 85);
+            list.Columns.Add("Delivered", 135);
             foreach (RecipientCSV r in message.Recipients)
             {
                 string state = Localization.DeliveryState.ResourceManager.GetString(r.State.ToString()) ?? r.State.ToString();

@@ -863,14 +863,15 @@ namespace Calmera.Aweg.Client
                     }
                     // A contact of any other type leaves recipient null, and null is still added.
                     RecipientsManager.Recipients.Add(recipient);
-                    newSMS_MessageTextBox.Focus();
+                    // Selecting the first item again turns it back into manual entry for the next
+                    // pick, before the focus move closes the drop-down (under Mono at once), so
+                    // the DropDownClosed re-run adds nobody a second time.
+                    this.newSMS_RecipientsBox.SelectedIndex = 0;
 
                     newSMS_NumbersBox.DataSource = null;
                     newSMS_NumbersBox.DropDownStyle = ComboBoxStyle.DropDown;
                     newSMS_NumbersBox.Text = Messages.AreaCode;
-                    // Resetting the combo text to the first item turns it back into manual entry
-                    // for the next pick.
-                    this.newSMS_RecipientsBox.Text = this.newSMS_RecipientsBox.Items[0].ToString();
+                    newSMS_MessageTextBox.Focus();
 
                 }
             }

@@ -36,13 +36,8 @@ namespace Calmera.Aweg.Client
             get { lock (_list) { return _list.Count; } }
         }
 
-        /// <summary>
-        /// A send that failed yields no message (null); that is not stored.
-        /// </summary>
         public void Add(IOutboxMessage message)
         {
-            if (message == null)
-                return;
             lock (_list) { _list.Add(message); }
             MessagesManager.OutboxMessagesChangedEvent();
         }

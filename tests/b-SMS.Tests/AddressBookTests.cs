@@ -8,10 +8,9 @@ using Xunit;
 namespace Calmera.Aweg.Client.Tests
 {
     /// <summary>
-    /// Address book and distribution lists (J12-J14). ContactsManager and DistributionListManager
-    /// are static: tests that touch them belong to the "Contacts" collection.
+    /// Address book and distribution lists (J12-J14), through the static ContactsManager and
+    /// DistributionListManager.
     /// </summary>
-    [Collection("Contacts")]
     public class AddressBookTests : IDisposable
     {
         private const ContactNumberType Mobile = ContactNumberType.MobileTelephoneNumber;
@@ -126,6 +125,33 @@ namespace Calmera.Aweg.Client.Tests
             // A list entry for a type the contact lacks, or for an unknown contact, is not made.
             Assert.Null(ContactsManager.GetDLItem(7, ContactNumberType.PagerNumber));
             Assert.Null(ContactsManager.GetDLItem(8, Mobile));
+        }
+
+        [Fact]
+        public void TypeMenuGivesTheSlotItsChosenType()
+        {
+            Contact gus = new Contact(7, "Gus");
+            gus.Numbers.Add(new ContactNumber(Mobile, "2"));
+            using (ContactDetailForm f = new ContactDetailForm())
+            {
+                f.Contact = gus;
+                f.Show();
+                Field<Button>(f, "number1ChangeButton").PerformClick();
+                ContextMenuStrip menu = Field<ContextMenuStrip>(f, "contextMenuStrip1");
+                ToolStripItem pager = menu.Items.Cast<ToolStripItem>().First(i => (string)i.Tag == "PagerNumber");
+                // What a mouse click on the menu item raises.
+                typeof(ToolStrip).GetMethod("OnItemClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(menu, new object[] { new ToolStripItemClickedEventArgs(pager) });
+                TextBox slot = Field<TextBox>(f, "number1TextBox");
+                Assert.Equal("PagerNumber", slot.Tag);
+                slot.Text = "9";
+                Assert.Equal("9", gus.Numbers[ContactNumberType.PagerNumber].Number);
+                Assert.Equal("", gus.Numbers[Mobile].Number);
+            }
+        }
+
+        private static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
 
         [Fact]

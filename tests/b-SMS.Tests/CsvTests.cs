@@ -16,9 +16,10 @@ namespace Calmera.Aweg.Client.Tests
 
         /// <summary>
         /// Sends a CSV file through Backend.SendCSVBegin against the backend stand-in and returns
-        /// every message SendCSVCompleted reported, pumping the status bar's calls meanwhile.
+        /// every message SendCSVCompleted reported, pumping the status bar's calls meanwhile; stop
+        /// presses Stop right after the start.
         /// </summary>
-        private static List<OutboxCSVMessage> SendCsv(string fileName, bool report)
+        private static List<OutboxCSVMessage> SendCsv(string fileName, bool report, bool stop = false)
         {
             InitStatus();
             Environment.SetEnvironmentVariable("SMSBACKEND_DATA", Path.Combine(Path.GetDirectoryName(fileName), "gateway"));
@@ -31,13 +32,16 @@ namespace Calmera.Aweg.Client.Tests
             try
             {
                 Backend.SendCSVBegin(fileName, false, report, false, false, false);
+                if (stop)
+                    Backend.CancelSendCSV = true;
                 Thread thread = (Thread)typeof(Backend).GetField("_sendCSVThread", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-                DateTime end = DateTime.Now.AddSeconds(60);
+                DateTime end = DateTime.Now.AddSeconds(20);
                 while (thread.IsAlive && DateTime.Now < end)
                 {
                     Application.DoEvents();
                     Thread.Sleep(20);
                 }
+                Assert.False(thread.IsAlive, "the send did not end");
             }
             finally
             {
@@ -109,6 +113,22 @@ namespace Calmera.Aweg.Client.Tests
             Assert.Equal("1 z 3", MainForm.er.odeslanoZ);
             Assert.Equal(2, MainForm.er.zbyvaji);
             Assert.Contains("Invalid row 2", MainForm.er.duvod);
+        }
+
+        [Fact]
+        public void StopEndsTheSendAndItsBackend()
+        {
+            StringBuilder rows = new StringBuilder();
+            for (int i = 0; i < 3000; i++)
+                rows.AppendFormat("420777{0:000000};row {0}\r\n", i);
+            string file = TempFile("many.csv", rows.ToString(), new UTF8Encoding(false));
+
+            // The backend's output fills the pipe once nobody reads it: it must be stopped, not waited for.
+            List<OutboxCSVMessage> results = SendCsv(file, false, true);
+
+            Assert.Null(Assert.Single(results));
+            string sent = Path.Combine(Path.GetDirectoryName(file), "gateway", "sent.txt");
+            Assert.True(!File.Exists(sent) || File.ReadAllLines(sent).Length < 3000);
         }
 
         [Fact]

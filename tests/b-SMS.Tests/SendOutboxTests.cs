@@ -116,6 +116,32 @@ namespace Calmera.Aweg.Client.Tests
         }
 
         [Fact]
+        public void StopButtonCancelsSendAndTheNextSendGoesOut()
+        {
+            using (MainForm form = NewForm())
+            {
+                RecipientsManager.Recipients.Clear();
+                for (int i = 10; i < 40; i++)
+                    RecipientsManager.Recipients.Add(new Recipient("+4207770001" + i));
+                Field<TextBox>(form, "newSMS_MessageTextBox").Text = "stop me";
+                Call(form, "newSMS_SendButton_Click", form, EventArgs.Empty);
+                string sent = Path.Combine(_data, "sent.txt");
+                Assert.True(WaitFor(() => File.Exists(sent), 30));
+                Call(form, "statusBar_StopButton_Click", form, EventArgs.Empty);
+
+                Assert.True(WaitFor(() => RecipientsManager.Recipients.Count == 0, 30));
+                Assert.Equal(0, MessagesManager.OutboxMessages.Count);
+                Assert.True(File.ReadAllLines(sent).Length < 30);
+                Assert.False(Field<ToolStripButton>(form, "statusBar_StopButton").Available);
+
+                RecipientsManager.Recipients.Add(new Recipient("+420777000100"));
+                Field<TextBox>(form, "newSMS_MessageTextBox").Text = "after stop";
+                Call(form, "newSMS_SendButton_Click", form, EventArgs.Empty);
+                Assert.True(WaitFor(() => MessagesManager.OutboxMessages.Count == 1, 30));
+            }
+        }
+
+        [Fact]
         public void J6_StandInReportMarksRecipientDeliveredAndIsAcknowledged()
         {
             using (MainForm form = NewForm())
@@ -138,34 +164,33 @@ namespace Calmera.Aweg.Client.Tests
         {
             using (MainForm form = NewForm())
             {
-                OutboxSMSMessage sms = new OutboxSMSMessage();
-                sms.ID = 777001;
-                Recipient recipient = new Recipient("+420777000555");
-                recipient.DeliveryInfo.Add(new DeliveryInfo("d1", DeliveryState.SentOut));
-                recipient.DeliveryInfo.Add(new DeliveryInfo("d2", DeliveryState.SentOut));
-                sms.Recipients.Add(recipient);
+                // 170 characters: two parts, each awaiting its report.
+                OutboxSMSMessage sms = Backend.SendSMS(new string('y', 170), new Recipient[] { new Recipient("+420777000555") }, true, false, false, false)[0];
                 MessagesManager.OutboxMessages.Add(sms);
+                DeliveryInfo first = sms.Recipients[0].DeliveryInfo[0], second = sms.Recipients[0].DeliveryInfo[1];
+                Assert.Equal(DeliveryState.SentOut, first.State);
                 int changes = 0;
                 MessagesManager.OutboxMessagesChangedHandler counter = delegate { changes++; };
                 MessagesManager.OutboxMessagesChanged += counter;
                 try
                 {
-                    Parse("REPORT:d1,777001,2,27/10/2006 08:45:02");
-                    Parse("REPORT:d1,777001,2,27/10/2006 08:45:09");
-                    Assert.Equal(DeliveryState.Delivered, recipient.DeliveryInfo[0].State);
-                    Assert.Equal(new DateTime(2006, 10, 27, 8, 45, 2), recipient.DeliveryInfo[0].Date);
+                    Parse("REPORT:" + first.ID + "," + sms.ID + ",2,27/10/2006 08:45:02");
+                    Parse("REPORT:" + first.ID + "," + sms.ID + ",2,27/10/2006 08:45:09");
+                    Assert.Equal(DeliveryState.Delivered, first.State);
+                    Assert.Equal(new DateTime(2006, 10, 27, 8, 45, 2), first.Date);
                     Assert.Equal(1, changes);
                     Assert.Equal(new DateTime(2006, 10, 27, 8, 45, 9), MessagesManager.LastDeliveryCheck);
 
                     // Any state code other than 2 is a failed delivery.
-                    Parse("REPORT:d2,777001,5,27/10/2006 09:00:00");
-                    Assert.Equal(DeliveryState.NotDelivered, recipient.DeliveryInfo[1].State);
+                    Parse("REPORT:" + second.ID + "," + sms.ID + ",5,27/10/2006 09:00:00");
+                    Assert.Equal(DeliveryState.NotDelivered, second.State);
                     Assert.Equal(2, changes);
                     Assert.Equal(1, sms.DeliveredCount);
 
-                    Parse("REPORT:d9,123456,2,27/10/2006 09:00:00");
+                    Parse("REPORT:" + second.ID + ",123456,2,27/10/2006 09:00:00");
                     Parse("REPORT:garbage");
                     Assert.Equal(2, changes);
+                    Assert.Equal(DeliveryState.NotDelivered, second.State);
                 }
                 finally
                 {

@@ -16,6 +16,7 @@ namespace Calmera.Aweg.Client.Tests
     {
         private readonly string _data = Path.Combine(Path.GetTempPath(), "smsbackend-" + Guid.NewGuid().ToString("N"));
         private BackendState _lastState = BackendState.Error;
+        private readonly Backend.BackendStateChangedHandler _stateHandler;
 
         public SettingsConnectionTests()
         {
@@ -23,9 +24,8 @@ namespace Calmera.Aweg.Client.Tests
                 Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "b-SMS-tests-config"));
             Environment.SetEnvironmentVariable("SMSBACKEND_DATA", _data);
             Directory.CreateDirectory(_data);
-            // Windows of earlier tests may still listen; only this test's handler does.
-            typeof(Backend).GetField("BackendStateChanged", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
-            Backend.BackendStateChanged += delegate(BackendState state) { _lastState = state; };
+            _stateHandler = delegate(BackendState state) { _lastState = state; };
+            Backend.BackendStateChanged += _stateHandler;
             Settings.ConnectionAddress = "gateway.test";
             Settings.ConnectionUserName = "demo";
             Settings.ConnectionPassword = "demo";
@@ -35,6 +35,8 @@ namespace Calmera.Aweg.Client.Tests
         public void Dispose()
         {
             Backend.Disconect();
+            Backend.BackendStateChanged -= _stateHandler;
+            Settings.ProxyEnabled = false;
         }
 
         /// <summary>
@@ -74,6 +76,7 @@ namespace Calmera.Aweg.Client.Tests
                 Field<TextBox>(form, "connection_addressTextBox").Text = "gateway.example";
                 Field<TextBox>(form, "connection_userNameTextBox").Text = "alice";
                 Field<TextBox>(form, "connection_passwordTextBox").Text = "Pä:ss";
+                Field<CheckBox>(form, "connectionDetails_checkbox").Checked = true;
                 typeof(SettingsForm).GetMethod("saveButton_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
                 Assert.Equal(DialogResult.OK, form.DialogResult);
             }
@@ -87,6 +90,15 @@ namespace Calmera.Aweg.Client.Tests
             Assert.Equal("https://gateway.example", Settings.ConnectionAddress);
             Assert.Equal("alice", Settings.ConnectionUserName);
             Assert.Equal("Pä:ss", Settings.ConnectionPassword);
+            // Reopened offline before any connection, the dialog shows the saved values again.
+            Backend.Disconect();
+            Settings.Reload();
+            using (SettingsForm form = new SettingsForm())
+            {
+                form.Show();
+                Assert.Equal("Pä:ss", Field<TextBox>(form, "connection_passwordTextBox").Text);
+                Assert.True(Field<CheckBox>(form, "connectionDetails_checkbox").Checked);
+            }
         }
 
         [Theory]
@@ -134,13 +146,21 @@ namespace Calmera.Aweg.Client.Tests
         {
             Account();
             Settings.ConnectionPassword = "wrong";
+            Settings.ANumber = null;
             MainForm.ShowstatusText = "";
+            using (MainForm form = new MainForm())
+            {
+                IntPtr handle = form.Handle;
+                ToolStripStatusLabel status = Field<ToolStripStatusLabel>(form, "statusBar_Text");
 
-            Backend.Connect();
-            Assert.True(WaitFor(() => MainForm.ShowstatusText != ""));
-            Assert.Equal("Bad user name or password", MainForm.ShowstatusText);
-            Assert.Equal(BackendState.Offline, _lastState);
-            Assert.False(Backend.IsOnline);
+                Backend.Connect();
+                Assert.True(WaitFor(() => MainForm.ShowstatusText != "" || status.Text == "Bad user name or password"));
+                // The status bar's timer shows the reason, also before any number is known.
+                typeof(MainForm).GetMethod("timer1_Tick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+                Assert.Equal("Bad user name or password", status.Text);
+                Assert.Equal(BackendState.Offline, _lastState);
+                Assert.False(Backend.IsOnline);
+            }
         }
 
         [Fact]
