@@ -85,7 +85,6 @@ namespace Calmera.Aweg.Client
         public static void UpdateContact(Contact contact)
         {
             bool saveNeeded = false;
-            if (DistributionLists == null) return;//lists not loaded yet
 
             foreach (DistributionList dl in DistributionLists)
             {
@@ -128,7 +127,6 @@ namespace Calmera.Aweg.Client
 
         public static void DeleteContact(object contactId)
         {
-            if (DistributionLists == null) return;//lists not loaded yet
             foreach (DistributionList dl in DistributionLists)
             {
                 foreach (DistributionListItem li in dl.Numbers)

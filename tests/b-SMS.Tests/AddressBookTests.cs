@@ -53,6 +53,7 @@ namespace Calmera.Aweg.Client.Tests
         [Fact]
         public void J12_ContactsAreSavedAndReloadedWithTheirEdits()
         {
+            EmptyLists();
             AddContact(-1, "Cyril", Mobile, "331", Home, "332");
             AddContact(-1, "Anna", Mobile, "111", Home, "112");
             Contact bert = AddContact(-1, "Bert", Mobile, "221", Home, "222");

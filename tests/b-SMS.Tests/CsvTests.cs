@@ -22,6 +22,9 @@ namespace Calmera.Aweg.Client.Tests
         private static List<OutboxCSVMessage> SendCsv(string fileName, bool report, bool stop = false)
         {
             InitStatus();
+            FieldInfo sendThread = typeof(Backend).GetField("_sendCSVThread", BindingFlags.NonPublic | BindingFlags.Static);
+            // A send still running would make SendCSVBegin show a modal message.
+            Assert.False(sendThread.GetValue(null) is Thread && ((Thread)sendThread.GetValue(null)).IsAlive, "an earlier send did not end");
             Environment.SetEnvironmentVariable("SMSBACKEND_DATA", Path.Combine(Path.GetDirectoryName(fileName), "gateway"));
             Settings.ConnectionAddress = "https://localhost";
             Settings.ConnectionUserName = "demo";
@@ -34,7 +37,7 @@ namespace Calmera.Aweg.Client.Tests
                 Backend.SendCSVBegin(fileName, false, report, false, false, false);
                 if (stop)
                     Backend.CancelSendCSV = true;
-                Thread thread = (Thread)typeof(Backend).GetField("_sendCSVThread", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                Thread thread = (Thread)sendThread.GetValue(null);
                 DateTime end = DateTime.Now.AddSeconds(20);
                 while (thread.IsAlive && DateTime.Now < end)
                 {
