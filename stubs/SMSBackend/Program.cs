@@ -382,8 +382,11 @@ namespace SMSBackend
                     string s = new StreamReader(fs).ReadToEnd().Trim();
                     long first = (s == "" ? 1000 : long.Parse(s)) + 1;
                     byte[] b = Encoding.ASCII.GetBytes((first + count - 1).ToString());
-                    fs.SetLength(0);
+                    // The new number is never shorter than the old one, so writing it over the old
+                    // one first leaves a whole number even if the process is killed in between.
+                    fs.Position = 0;
                     fs.Write(b, 0, b.Length);
+                    fs.SetLength(b.Length);
                     return first;
                 }
             });

@@ -12,8 +12,6 @@ namespace Calmera.Aweg.Client.Tests
 {
     public class CsvTests
     {
-        private static Form _statusForm;
-
         /// <summary>
         /// Sends a CSV file through Backend.SendCSVBegin against the backend stand-in and returns
         /// every message SendCSVCompleted reported, pumping the status bar's calls meanwhile; stop
@@ -53,13 +51,15 @@ namespace Calmera.Aweg.Client.Tests
             return results;
         }
 
+        /// <summary>
+        /// The status bar marshals to its form's thread: the form is made on this test's thread,
+        /// which pumps while it waits (other tests' main windows may have taken the status bar).
+        /// </summary>
         private static void InitStatus()
         {
-            if (_statusForm != null)
-                return;
-            _statusForm = new Form();
-            IntPtr handle = _statusForm.Handle;
-            StatusManager.Init(_statusForm, new ToolStripStatusLabel(), new ToolStripProgressBar());
+            Form form = new Form();
+            IntPtr handle = form.Handle;
+            StatusManager.Init(form, new ToolStripStatusLabel(), new ToolStripProgressBar());
         }
 
         private static string TempFile(string name, string content, Encoding encoding)
