@@ -987,8 +987,9 @@ namespace Calmera.Aweg.Client
                     }
 
                     // A backend still running when reading stops (cancel, severity 2 or an
-                    // exception) is killed so it does not outlive the send.
-                    if (!process.HasExited)
+                    // exception) is killed so it does not outlive the send; one that has closed
+                    // its output gets a moment to exit, so Kill does not meet an ended process.
+                    if (!process.WaitForExit(1000))
                         process.Kill();
                 }
             }
@@ -1386,7 +1387,7 @@ namespace Calmera.Aweg.Client
                         MessageBox.Show(Messages.SMSBackendErrorMessage.ToString().Replace("\\n", Environment.NewLine) + errorDesc);
                     }
 
-                    if (!process.HasExited)
+                    if (!process.WaitForExit(1000))
                         process.Kill();
                 }
             }
