@@ -10,8 +10,6 @@ namespace Calmera.Aweg.Client
     /// </summary>
     internal class DetailCSVForm : Form
     {
-        private const string DateFormat = "dd.MM.yyyy HH:mm:ss";
-
         /// <summary>
         /// Delete when the user chose to delete the message, else None.
         /// </summary>
@@ -41,9 +39,8 @@ namespace Calmera.Aweg.Client
             list.Columns.Add("Delivered", 135);
             foreach (RecipientCSV r in message.Recipients)
             {
-                string state = Localization.DeliveryState.ResourceManager.GetString(r.State.ToString()) ?? r.State.ToString();
-                list.Items.Add(new ListViewItem(new string[] { r.Number, r.Text, r.Date.ToString(DateFormat), state,
-                    r.State == DeliveryState.Delivered ? r.DeliveredDate.ToString(DateFormat) : "" }));
+                list.Items.Add(new ListViewItem(new string[] { r.Number, r.Text, r.Date.ToString(Helper.ShownDateFormat), OutboxSMSMessage.StateText(r.State),
+                    r.State == DeliveryState.Delivered ? r.DeliveredDate.ToString(Helper.ShownDateFormat) : "" }));
             }
 
             FlowLayoutPanel buttons = new FlowLayoutPanel();

@@ -29,14 +29,9 @@ namespace Calmera.Aweg.Client
                 item.SubItems.Add(r.Number);
                 DeliveryInfoCollection infos = r.DeliveryInfo ?? new DeliveryInfoCollection();
                 DeliveryState state = OutboxSMSMessage.StateOf(infos);
-                DateTime date = DateTime.MinValue;
-                foreach (DeliveryInfo di in infos)
-                {
-                    if (di.Date > date)
-                        date = di.Date;
-                }
+                DateTime date = OutboxSMSMessage.LastDate(infos);
                 item.SubItems.Add(infos.Count == 0 ? "" : OutboxSMSMessage.StateText(state));
-                item.SubItems.Add(date == DateTime.MinValue ? "" : date.ToString(OutboxSMSMessage.DateFormat));
+                item.SubItems.Add(date == DateTime.MinValue ? "" : date.ToString(Helper.ShownDateFormat));
                 recipients.Items.Add(item);
             }
             string header = "Sent: " + message.SendedDateText;

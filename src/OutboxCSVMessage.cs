@@ -49,8 +49,6 @@ namespace Calmera.Aweg.Client
     /// </summary>
     internal class OutboxCSVMessage : IOutboxMessage
     {
-        private const string FileDateFormat = "dd/MM/yyyy HH:mm:ss";
-        private const string ShownDateFormat = "dd.MM.yyyy HH:mm:ss";
         private RecipientCSVCollection _recipients;
         // -1 until the summary has been counted from the recipients.
         private int _deliveredCount = -1;
@@ -115,8 +113,8 @@ namespace Calmera.Aweg.Client
                 StringBuilder text = new StringBuilder();
                 foreach (RecipientCSV r in Recipients.ToArray())
                 {
-                    text.AppendFormat("{0};{1};{2};{3};{4};{5}\n", r.ID, r.Number, r.State, r.Date.ToString(FileDateFormat, System.Globalization.CultureInfo.InvariantCulture),
-                        r.DeliveredDate.ToString(FileDateFormat, System.Globalization.CultureInfo.InvariantCulture), Uri.EscapeDataString(r.Text ?? ""));
+                    text.AppendFormat("{0};{1};{2};{3};{4};{5}\n", r.ID, r.Number, r.State, r.Date.ToString(Helper.BackendDateFormat, System.Globalization.CultureInfo.InvariantCulture),
+                        r.DeliveredDate.ToString(Helper.BackendDateFormat, System.Globalization.CultureInfo.InvariantCulture), Uri.EscapeDataString(r.Text ?? ""));
                 }
                 Directory.CreateDirectory(Helper.ApplicationDataFolder);
                 File.WriteAllText(RecipientsFileName, text.ToString(), Encoding.UTF8);
@@ -162,12 +160,12 @@ namespace Calmera.Aweg.Client
 
         public String SendedDateText
         {
-            get { return SendedDate.ToString(ShownDateFormat); }
+            get { return SendedDate.ToString(Helper.ShownDateFormat); }
         }
 
         public String DeliveredDateText
         {
-            get { return DeliveredCount > 0 ? _deliveredDate.ToString(ShownDateFormat) : ""; }
+            get { return DeliveredCount > 0 ? _deliveredDate.ToString(Helper.ShownDateFormat) : ""; }
         }
 
         public Int32 DeliveredCount

@@ -30,8 +30,6 @@ namespace Calmera.Aweg.Client
     /// </summary>
     internal class OutboxSMSMessage : IOutboxMessage
     {
-        internal const string DateFormat = "dd.MM.yyyy HH:mm:ss";
-
         private OutboxSMSRecipients _recipients = new OutboxSMSRecipients();
 
         public UInt64 ID { get; set; }
@@ -111,7 +109,7 @@ namespace Calmera.Aweg.Client
 
         public String SendedDateText
         {
-            get { return SendedDate.ToString(DateFormat); }
+            get { return SendedDate.ToString(Helper.ShownDateFormat); }
         }
 
         /// <summary>
@@ -140,14 +138,22 @@ namespace Calmera.Aweg.Client
                 DeliveryState state = StateOf(infos);
                 if (state != DeliveryState.Delivered)
                     return StateText(state);
-                DateTime last = DateTime.MinValue;
-                foreach (DeliveryInfo di in infos)
-                {
-                    if (di.Date > last)
-                        last = di.Date;
-                }
-                return last.ToString(DateFormat);
+                return LastDate(infos).ToString(Helper.ShownDateFormat);
             }
+        }
+
+        /// <summary>
+        /// The latest date of the delivery infos; DateTime.MinValue when there is none.
+        /// </summary>
+        internal static DateTime LastDate(IEnumerable<DeliveryInfo> infos)
+        {
+            DateTime last = DateTime.MinValue;
+            foreach (DeliveryInfo di in infos)
+            {
+                if (di.Date > last)
+                    last = di.Date;
+            }
+            return last;
         }
 
         /// <summary>
