@@ -23,10 +23,7 @@ namespace Calmera.Aweg.Client.Tests
             FieldInfo sendThread = typeof(Backend).GetField("_sendCSVThread", BindingFlags.NonPublic | BindingFlags.Static);
             // A send still running would make SendCSVBegin show a modal message.
             Assert.False(sendThread.GetValue(null) is Thread && ((Thread)sendThread.GetValue(null)).IsAlive, "an earlier send did not end");
-            Environment.SetEnvironmentVariable("SMSBACKEND_DATA", Path.Combine(Path.GetDirectoryName(fileName), "gateway"));
-            Settings.ConnectionAddress = "https://localhost";
-            Settings.ConnectionUserName = "demo";
-            Settings.ConnectionPassword = "demo";
+            StandIn.Use(Path.Combine(Path.GetDirectoryName(fileName), "gateway"), "https://localhost");
             List<OutboxCSVMessage> results = new List<OutboxCSVMessage>();
             Backend.SendCSVCompletedHandler handler = delegate(OutboxCSVMessage m) { lock (results) results.Add(m); };
             Backend.SendCSVCompleted += handler;

@@ -16,7 +16,6 @@ namespace Calmera.Aweg.Client.Tests
         {
             string data = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             Directory.CreateDirectory(Path.Combine(data, "incoming"));
-            Environment.SetEnvironmentVariable("SMSBACKEND_DATA", data);
             File.WriteAllText(Path.Combine(data, "incoming", "a.txt"), "+420777123456\nHello, Alice");
             File.WriteAllText(Path.Combine(data, "incoming", "b.txt"), "+420600000000\nFrom a stranger");
             Contact alice = ContactsManager.Contacts.Add(990001, "Alice");
@@ -25,13 +24,11 @@ namespace Calmera.Aweg.Client.Tests
             Backend.BackendStateChanged += ignore;
             try
             {
-                Settings.ConnectionAddress = "gateway.example";
-                Settings.ConnectionUserName = "demo";
-                Settings.ConnectionPassword = "demo";
+                StandIn.Use(data);
                 MainForm.newSmsRecived.Clear();
 
                 Backend.Connect();
-                Assert.True(WaitFor(() => MainForm.newSmsRecived.Count == 2));
+                Assert.True(StandIn.WaitFor(() => MainForm.newSmsRecived.Count == 2));
                 InboxMessage fromAlice = (InboxMessage)MainForm.newSmsRecived.ToArray()[0];
                 InboxMessage fromStranger = (InboxMessage)MainForm.newSmsRecived.ToArray()[1];
                 Assert.Equal("Alice", fromAlice.SenderName);
@@ -42,7 +39,7 @@ namespace Calmera.Aweg.Client.Tests
 
                 MainForm.newSmsRecived.Clear();
                 Backend.Connect();
-                Assert.True(WaitFor(() => Backend.IsOnline));
+                Assert.True(StandIn.WaitFor(() => Backend.IsOnline));
                 Thread.Sleep(2500);
                 Assert.Empty(MainForm.newSmsRecived);
             }
@@ -52,13 +49,6 @@ namespace Calmera.Aweg.Client.Tests
                 Backend.BackendStateChanged -= ignore;
                 ContactsManager.Contacts.Clear();
             }
-        }
-
-        internal static bool WaitFor(Func<bool> condition)
-        {
-            for (int i = 0; i < 150 && !condition(); i++)
-                Thread.Sleep(100);
-            return condition();
         }
     }
 }

@@ -27,10 +27,7 @@ namespace Calmera.Aweg.Client.Tests
         {
             string data = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             Directory.CreateDirectory(data);
-            Environment.SetEnvironmentVariable("SMSBACKEND_DATA", data);
-            Settings.ConnectionAddress = "gateway.example";
-            Settings.ConnectionUserName = "demo";
-            Settings.ConnectionPassword = "demo";
+            StandIn.Use(data);
             Settings.Save();
         }
 
@@ -48,7 +45,7 @@ namespace Calmera.Aweg.Client.Tests
             Application.DoEvents();
             TabControl tabs = (TabControl)Field(form, "tabControl");
             Assert.Equal(4, tabs.TabPages.Count);
-            Assert.True(InboxTests.WaitFor(() => { Application.DoEvents(); return Backend.IsOnline; }));
+            Assert.True(StandIn.WaitFor(() => Backend.IsOnline));
 
             form.Close();
             Assert.False(form.Visible);

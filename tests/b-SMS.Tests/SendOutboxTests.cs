@@ -18,12 +18,7 @@ namespace Calmera.Aweg.Client.Tests
 
         public SendOutboxTests()
         {
-            if (Environment.GetEnvironmentVariable("XDG_CONFIG_HOME") == null)
-                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "b-SMS-tests-config"));
-            Environment.SetEnvironmentVariable("SMSBACKEND_DATA", _data);
-            Settings.ConnectionAddress = "gateway.test";
-            Settings.ConnectionUserName = "demo";
-            Settings.ConnectionPassword = "demo";
+            StandIn.Use(_data);
             Settings.ProxyEnabled = false;
             Settings.ShowSendDetails = false;
             foreach (IOutboxMessage m in MessagesManager.OutboxMessages.ToArray())
@@ -46,19 +41,6 @@ namespace Calmera.Aweg.Client.Tests
             return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
         }
 
-        /// <summary>
-        /// Pumps the form's messages until the condition holds or the time is up.
-        /// </summary>
-        private static bool WaitFor(Func<bool> condition, int seconds)
-        {
-            DateTime end = DateTime.Now.AddSeconds(seconds);
-            while (!condition() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(50);
-            }
-            return condition();
-        }
 
         private static void Parse(string line)
         {
@@ -92,7 +74,7 @@ namespace Calmera.Aweg.Client.Tests
 
                 Call(form, "newSMS_SendButton_Click", form, EventArgs.Empty);
 
-                Assert.True(WaitFor(() => MessagesManager.OutboxMessages.Count == 3, 30));
+                Assert.True(StandIn.WaitFor(() => MessagesManager.OutboxMessages.Count == 3, 30));
                 DistributionListManager.DistributionLists.Remove(9001);
                 string[] numbers = { "+420 777 000 111", "+420777000222", "+420777000333" };
                 foreach (string number in numbers)
@@ -126,10 +108,10 @@ namespace Calmera.Aweg.Client.Tests
                 Field<TextBox>(form, "newSMS_MessageTextBox").Text = "stop me";
                 Call(form, "newSMS_SendButton_Click", form, EventArgs.Empty);
                 string sent = Path.Combine(_data, "sent.txt");
-                Assert.True(WaitFor(() => File.Exists(sent), 30));
+                Assert.True(StandIn.WaitFor(() => File.Exists(sent), 30));
                 Call(form, "statusBar_StopButton_Click", form, EventArgs.Empty);
 
-                Assert.True(WaitFor(() => RecipientsManager.Recipients.Count == 0, 30));
+                Assert.True(StandIn.WaitFor(() => RecipientsManager.Recipients.Count == 0, 30));
                 Assert.Equal(0, MessagesManager.OutboxMessages.Count);
                 Assert.True(File.ReadAllLines(sent).Length < 30);
                 Assert.False(Field<ToolStripButton>(form, "statusBar_StopButton").Available);
@@ -137,7 +119,7 @@ namespace Calmera.Aweg.Client.Tests
                 RecipientsManager.Recipients.Add(new Recipient("+420777000100"));
                 Field<TextBox>(form, "newSMS_MessageTextBox").Text = "after stop";
                 Call(form, "newSMS_SendButton_Click", form, EventArgs.Empty);
-                Assert.True(WaitFor(() => MessagesManager.OutboxMessages.Count == 1, 30));
+                Assert.True(StandIn.WaitFor(() => MessagesManager.OutboxMessages.Count == 1, 30));
             }
         }
 
@@ -152,10 +134,10 @@ namespace Calmera.Aweg.Client.Tests
 
                 Backend.Connect();
 
-                Assert.True(WaitFor(() => part.State == DeliveryState.Delivered, 30));
+                Assert.True(StandIn.WaitFor(() => part.State == DeliveryState.Delivered, 30));
                 Assert.Equal(1, sms.DeliveredCount);
-                Assert.Equal(part.Date.ToString(OutboxSMSMessage.DateFormat), sms.DeliveredDateText);
-                Assert.True(WaitFor(() => File.Exists(Path.Combine(_data, "acks.txt")) && File.ReadAllText(Path.Combine(_data, "acks.txt")).Contains("REPORT:" + part.ID), 10));
+                Assert.Equal(part.Date.ToString(Helper.ShownDateFormat), sms.DeliveredDateText);
+                Assert.True(StandIn.WaitFor(() => File.Exists(Path.Combine(_data, "acks.txt")) && File.ReadAllText(Path.Combine(_data, "acks.txt")).Contains("REPORT:" + part.ID), 10));
             }
         }
 
@@ -243,7 +225,7 @@ namespace Calmera.Aweg.Client.Tests
                 MessagesManager.OutboxMessagesChangedHandler counter = delegate { loaded++; };
                 MessagesManager.OutboxMessagesChanged += counter;
                 MessagesManager.MessagesOutboxLoadBegin();
-                bool done = WaitFor(() => loaded > 0, 10);
+                bool done = StandIn.WaitFor(() => loaded > 0, 10);
                 MessagesManager.OutboxMessagesChanged -= counter;
 
                 Assert.True(done);

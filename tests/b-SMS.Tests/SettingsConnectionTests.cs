@@ -20,15 +20,10 @@ namespace Calmera.Aweg.Client.Tests
 
         public SettingsConnectionTests()
         {
-            if (Environment.GetEnvironmentVariable("XDG_CONFIG_HOME") == null)
-                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "b-SMS-tests-config"));
-            Environment.SetEnvironmentVariable("SMSBACKEND_DATA", _data);
             Directory.CreateDirectory(_data);
             _stateHandler = delegate(BackendState state) { _lastState = state; };
             Backend.BackendStateChanged += _stateHandler;
-            Settings.ConnectionAddress = "gateway.test";
-            Settings.ConnectionUserName = "demo";
-            Settings.ConnectionPassword = "demo";
+            StandIn.Use(_data);
             Settings.ProxyEnabled = false;
         }
 
@@ -49,15 +44,6 @@ namespace Calmera.Aweg.Client.Tests
                 + "U_smForwardType=\nU_smForwardTargetNo=\nU_smForwardTargetEmail=\n" + string.Join("\n", lines) + "\n");
         }
 
-        private static bool WaitFor(Func<bool> condition)
-        {
-            for (int i = 0; i < 150 && !condition(); i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(100);
-            }
-            return condition();
-        }
 
         private static T Field<T>(object target, string name)
         {
@@ -80,7 +66,7 @@ namespace Calmera.Aweg.Client.Tests
                 typeof(SettingsForm).GetMethod("saveButton_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
                 Assert.Equal(DialogResult.OK, form.DialogResult);
             }
-            Assert.True(WaitFor(() => Backend.IsOnline));
+            Assert.True(StandIn.WaitFor(() => Backend.IsOnline));
 
             string file = File.ReadAllText(Helper.SettingsFileName);
             Assert.DoesNotContain("Pä:ss", file);
@@ -124,7 +110,7 @@ namespace Calmera.Aweg.Client.Tests
             Settings.ProxyPassword = "proxysecret";
 
             Backend.Connect();
-            Assert.True(WaitFor(() => Backend.IsOnline));
+            Assert.True(StandIn.WaitFor(() => Backend.IsOnline));
             Assert.Equal(BackendState.Online, _lastState);
             Assert.Equal("+420777000111", Settings.ANumber);
             Assert.Equal((250.0).ToString("0.##"), Settings.AccountMoneyLeft);
@@ -137,8 +123,8 @@ namespace Calmera.Aweg.Client.Tests
             Assert.Contains("CONNECTED:1", ConnectionDetailsForm.TextZobrazit);
 
             Backend.Disconect();
-            Assert.True(WaitFor(() => { try { return Process.GetProcessById(id).HasExited; } catch (ArgumentException) { return true; } }));
-            Assert.True(WaitFor(() => _lastState == BackendState.Offline));
+            Assert.True(StandIn.WaitFor(() => { try { return Process.GetProcessById(id).HasExited; } catch (ArgumentException) { return true; } }));
+            Assert.True(StandIn.WaitFor(() => _lastState == BackendState.Offline));
         }
 
         [Fact]
@@ -154,7 +140,7 @@ namespace Calmera.Aweg.Client.Tests
                 ToolStripStatusLabel status = Field<ToolStripStatusLabel>(form, "statusBar_Text");
 
                 Backend.Connect();
-                Assert.True(WaitFor(() => MainForm.ShowstatusText != "" || status.Text == "Bad user name or password"));
+                Assert.True(StandIn.WaitFor(() => MainForm.ShowstatusText != "" || status.Text == "Bad user name or password"));
                 // The status bar's timer shows the reason, also before any number is known.
                 typeof(MainForm).GetMethod("timer1_Tick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
                 Assert.Equal("Bad user name or password", status.Text);
@@ -170,7 +156,7 @@ namespace Calmera.Aweg.Client.Tests
                 "U_smForwardType=MFO", "U_smForwardTargetEmail=a@b.cz");
 
             Backend.Connect();
-            Assert.True(WaitFor(() => Backend.IsOnline));
+            Assert.True(StandIn.WaitFor(() => Backend.IsOnline));
             Assert.Equal("777123456", Settings.ANumber);
             Assert.Equal("42", Settings.AccountNumber);
             // The credit's last three characters are dropped: "99.50" gives 99.
