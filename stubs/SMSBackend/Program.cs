@@ -11,8 +11,8 @@
 //                 in the CONNECTED:1 and CONFIG lines (plus U_smForwardEmailValidity, 1 when the e-mail has '@').
 //   counter.txt   last id used; message, delivery, outbox and incoming ids all come from it (start 1001).
 //   sent.txt      one line per sent message: id;deliveryIds(/);outboxId;date;number;report(1/0);%text
-//   incoming/     drop an incoming SMS here as a *.txt file: first line = sender number, rest = text.
-//                 The persistent connection moves it into inbox.txt and deletes the file.
+//   incoming/     drop an incoming SMS here as a *.txt file: first line = sender number, rest = text;
+//                 oldest first, then by name. The persistent connection moves it into inbox.txt and deletes the file.
 //   inbox.txt     one line per received message: id;sender;date;%text
 //   acks.txt      acknowledged items, one a line: MESSAGE:<id> or REPORT:<deliveryId>
 // (%text = percent-encoded UTF-8; dates are dd/MM/yyyy HH:mm:ss, e.g. 27/10/2006 08:45:02.)
@@ -250,7 +250,7 @@ namespace SMSBackend
 
         private static void Poll(Dictionary<string, string> acc, HashSet<string> shown)
         {
-            foreach (string f in Directory.GetFiles(Path.Combine(_dir, "incoming"), "*.txt").OrderBy(File.GetLastWriteTime))
+            foreach (string f in Directory.GetFiles(Path.Combine(_dir, "incoming"), "*.txt").OrderBy(File.GetLastWriteTime).ThenBy(n => n, StringComparer.Ordinal))
             {
                 string[] t = ReadText(f).Replace("\r\n", "\n").Split(new[] { '\n' }, 2);
                 File.Delete(f);
