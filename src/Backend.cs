@@ -159,9 +159,11 @@ namespace Calmera.Aweg.Client
                     ReportBackendState(BackendState.Disconnecting);
 
                     // Cleared before Kill so the worker, whose read ends when the process dies,
-                    // leaves its loop and reports Offline instead of continuing.
+                    // leaves its loop and reports Offline instead of continuing. It is waited for, so a
+                    // Connect right after cannot set the flag again before the worker has read it.
                     _backendRestartOnExit = false;
                     _backendProcess.Kill();
+                    _backendThread.Join();
                     _backendProcess.Dispose();
                     _backendProcess = null;
                 }

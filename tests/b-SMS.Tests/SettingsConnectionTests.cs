@@ -123,8 +123,9 @@ namespace Calmera.Aweg.Client.Tests
             Assert.Contains("CONNECTED:1", ConnectionDetailsForm.TextZobrazit);
 
             Backend.Disconect();
+            // Its reader has ended by then, so a Connect right after (as SettingsForm does) is the only reader.
+            Assert.Equal(BackendState.Offline, _lastState);
             Assert.True(StandIn.WaitFor(() => { try { return Process.GetProcessById(id).HasExited; } catch (ArgumentException) { return true; } }));
-            Assert.True(StandIn.WaitFor(() => _lastState == BackendState.Offline));
         }
 
         [Fact]
