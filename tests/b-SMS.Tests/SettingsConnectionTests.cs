@@ -193,6 +193,8 @@ namespace Calmera.Aweg.Client.Tests
 
             Assert.False(Helper.CompareConfigData(original, changed));
             Assert.Contains("U_smForwardType=\n", File.ReadAllText(Path.Combine(_data, "account.txt")));
+            // A slot the dialog never filled beside an empty text is no change: nothing goes out to be refused.
+            Assert.True(Helper.CompareConfigData(new string[] { "True", null, null, null, null }, new string[] { "True", null, null, "", "" }));
         }
 
         [Fact]
