@@ -1172,13 +1172,13 @@ namespace Calmera.Aweg.Client
                         break;
 
                     // Estimate: average time per confirmed number times the numbers still
-                    // outstanding, e.g. 10 s elapsed with i = 5 and dil = 8 gives 2 s each and 6 s
-                    // left.
+                    // outstanding (the lines left in ptps), e.g. 10 s elapsed with i = 5 and 3
+                    // lines left gives 2 s each and 6 s left.
                     if (dil > 0 && i > 0 && SendCSVEstimationOfTime != null)
                     {
                         TimeSpan now = DateTime.Now - start;
                         long ticks = now.Ticks / i;
-                        TimeSpan left = new TimeSpan(ticks * (dil - i));
+                        TimeSpan left = new TimeSpan(ticks * ptps.Count);
                         SendCSVEstimationOfTime(now, left);
                     }
 

@@ -216,10 +216,12 @@ namespace Calmera.Aweg.Client
         /// </summary>
         private bool ChangeNumber(ContactNumberType type, Label label, TextBox textBox)
         {
-            // Order matters: the text is cleared while Tag still holds the previous type.
-            // numberTextBox_TextChanged therefore handles the clear under that type and the load
-            // below under the new one.
+            // The text is cleared without numberTextBox_TextChanged, so neither the type the slot
+            // leaves nor the one it takes loses its number; the load below runs it under the new
+            // type.
+            textBox.TextChanged -= numberTextBox_TextChanged;
             textBox.Text = "";
+            textBox.TextChanged += numberTextBox_TextChanged;
 
             label.Text = Localization.ContactNumberType.ResourceManager.GetString(type.ToString(), Localization.ContactNumberType.Culture);
 

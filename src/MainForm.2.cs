@@ -50,6 +50,7 @@ namespace Calmera.Aweg.Client
 					case DetailResult.Delete:
 						MessagesManager.OutboxMessages.Remove(outboxMessage);
 						MessagesManager.messagesOutboxSave();
+						this.MessagesManager_OutboxMessagesChanged();
 						break;
 					default:
 						return;
@@ -69,6 +70,7 @@ namespace Calmera.Aweg.Client
 					{
 						MessagesManager.OutboxMessages.Remove(outboxMessage);
 						MessagesManager.messagesOutboxSave();
+						this.MessagesManager_OutboxMessagesChanged();
 						return;
 					}
 				}

@@ -251,7 +251,7 @@ namespace Calmera.Aweg.Client
             inbox_resendMenuItem.Enabled = one;
             save_btn.Enabled = inbox_ListView.SelectedItems.Count > 0;
             inbox_deleteMenuItem.Enabled = inbox_ListView.SelectedItems.Count > 0;
-            inbox_deleteAllMenuItem.Enabled = list.Count > 0;
+            inbox_deleteAllMenuItem.Enabled = inbox_ListView.SelectedItems.Count > 0;
         }
 
         /// <summary>

@@ -10,8 +10,9 @@ using Calmera.Aweg.Client.Localization;
 namespace Calmera.Aweg.Client
 {
     /// <summary>
-    /// The outbox: messages by position and by their gateway id. Every Add and Remove raises
-    /// MessagesManager.OutboxMessagesChanged. Access is locked, since the backend's reader thread
+    /// The outbox: messages by position and by their gateway id. Every Add raises
+    /// MessagesManager.OutboxMessagesChanged; a Remove does not, so a handler may remove while it
+    /// walks the outbox view, which is refreshed when the save ends. Access is locked, since the backend's reader thread
     /// saves the outbox while the form changes it.
     /// </summary>
     internal class OutboxMessageCollection
@@ -45,7 +46,6 @@ namespace Calmera.Aweg.Client
         public void Remove(IOutboxMessage message)
         {
             lock (_list) { _list.Remove(message); }
-            MessagesManager.OutboxMessagesChangedEvent();
         }
 
         internal IOutboxMessage[] ToArray()
@@ -135,6 +135,7 @@ namespace Calmera.Aweg.Client
         private static void MessagesOutboxSaveEnd(IAsyncResult result)
         {
             _save.EndInvoke(result);
+            OutboxMessagesChangedEvent();
             Thread.CurrentThread.CurrentCulture = AppLanguage.AppCultureInfo;
             Thread.CurrentThread.CurrentUICulture = AppLanguage.AppCultureInfo;
             StatusManager.AddStatusText(Messages.SendedMessageSaved);

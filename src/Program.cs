@@ -8,6 +8,7 @@ namespace Calmera.Aweg.Client
         [STAThread]
         static void Main()
         {
+            ToolStripManager.Renderer = new ToolStripAwegRenderer();
             Application.Run(new MainForm());
         }
     }

@@ -129,7 +129,7 @@ namespace Calmera.Aweg.Client.Tests
         }
 
         [Fact]
-        public void TypeMenuGivesTheSlotItsChosenType()
+        public void TypeMenuMovesATypeToTheSlotWithItsNumber()
         {
             Contact gus = new Contact(7, "Gus");
             gus.Numbers.Add(new ContactNumber(Mobile, "2"));
@@ -137,16 +137,22 @@ namespace Calmera.Aweg.Client.Tests
             {
                 f.Contact = gus;
                 f.Show();
-                Field<Button>(f, "number1ChangeButton").PerformClick();
+                // Slot 2, Primary and empty, takes Mobile from slot 1.
+                Field<Button>(f, "number2ChangeButton").PerformClick();
                 ContextMenuStrip menu = Field<ContextMenuStrip>(f, "contextMenuStrip1");
-                ToolStripItem pager = menu.Items.Cast<ToolStripItem>().First(i => (string)i.Tag == "PagerNumber");
+                ToolStripItem mobile = menu.Items.Cast<ToolStripItem>().First(i => (string)i.Tag == "MobileTelephoneNumber");
                 // What a mouse click on the menu item raises.
-                typeof(ToolStrip).GetMethod("OnItemClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(menu, new object[] { new ToolStripItemClickedEventArgs(pager) });
-                TextBox slot = Field<TextBox>(f, "number1TextBox");
-                Assert.Equal("PagerNumber", slot.Tag);
-                slot.Text = "9";
-                Assert.Equal("9", gus.Numbers[ContactNumberType.PagerNumber].Number);
-                Assert.Equal("", gus.Numbers[Mobile].Number);
+                typeof(ToolStrip).GetMethod("OnItemClicked", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(menu, new object[] { new ToolStripItemClickedEventArgs(mobile) });
+                TextBox slot1 = Field<TextBox>(f, "number1TextBox"), slot2 = Field<TextBox>(f, "number2TextBox");
+                Assert.Equal("MobileTelephoneNumber", slot2.Tag);
+                Assert.Equal("2", slot2.Text);
+                Assert.Equal("2", gus.Numbers[Mobile].Number);
+                // Slot 1 moved to a type no slot shows, and edits that type's number.
+                Assert.Equal("AssistantTelephoneNumber", slot1.Tag);
+                Assert.Equal("", slot1.Text);
+                slot1.Text = "9";
+                Assert.Equal("9", gus.Numbers[ContactNumberType.AssistantTelephoneNumber].Number);
+                Assert.Equal("2", gus.Numbers[Mobile].Number);
             }
         }
 

@@ -247,6 +247,44 @@ namespace Calmera.Aweg.Client.Tests
         }
 
         [Fact]
+        public void J9_DeleteAllEmptiesTheOutboxAndItsView()
+        {
+            using (MainForm form = NewForm())
+            {
+                for (ulong id = 777001; id <= 777005; id++)
+                {
+                    OutboxSMSMessage sms = new OutboxSMSMessage();
+                    sms.ID = id;
+                    sms.Text = "delete me";
+                    MessagesManager.OutboxMessages.Add(sms);
+                }
+                ListView view = Field<ListView>(form, "outbox_ListView");
+                Assert.True(StandIn.WaitFor(() => view.Items.Count == 5));
+
+                // The user answers Yes to the handler's question.
+                System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer();
+                answer.Interval = 100;
+                answer.Tick += delegate
+                {
+                    foreach (Form open in Application.OpenForms)
+                    {
+                        if (open.Modal)
+                        {
+                            answer.Dispose();
+                            open.DialogResult = DialogResult.Yes;
+                            return;
+                        }
+                    }
+                };
+                answer.Start();
+                Call(form, "outbox_deleteAllMenuItem_Click", form, EventArgs.Empty);
+
+                Assert.Equal(0, MessagesManager.OutboxMessages.Count);
+                Assert.True(StandIn.WaitFor(() => view.Items.Count == 0));
+            }
+        }
+
+        [Fact]
         public void J11_DraftSavedAndOpenedRestoresRecipientsTextAndOptions()
         {
             using (MainForm form = NewForm())

@@ -2,9 +2,27 @@ using System;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
+using Xunit;
+using Xunit.Abstractions;
+using Xunit.Sdk;
+
+[assembly: TestFramework("Calmera.Aweg.Client.Tests.TestFolderFramework", "b-SMS.Tests")]
 
 namespace Calmera.Aweg.Client.Tests
 {
+    /// <summary>
+    /// xunit's own framework, made before any test runs: the client keeps its files in the
+    /// application data folder, so unless one is given (.ci/run gives one) the tests get their own.
+    /// </summary>
+    public class TestFolderFramework : XunitTestFramework
+    {
+        public TestFolderFramework(IMessageSink messageSink) : base(messageSink)
+        {
+            if (Environment.GetEnvironmentVariable("XDG_CONFIG_HOME") == null)
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "b-SMS-tests-config"));
+        }
+    }
+
     /// <summary>
     /// What the tests that run the backend stand-in share.
     /// </summary>
@@ -12,12 +30,10 @@ namespace Calmera.Aweg.Client.Tests
     {
         /// <summary>
         /// The stand-in keeps its data in the given folder; the client logs in with its default
-        /// account and, outside CI, keeps its own files in a test folder.
+        /// account.
         /// </summary>
         internal static void Use(string data, string address = "gateway.test")
         {
-            if (Environment.GetEnvironmentVariable("XDG_CONFIG_HOME") == null)
-                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "b-SMS-tests-config"));
             Environment.SetEnvironmentVariable("SMSBACKEND_DATA", data);
             Settings.ConnectionAddress = address;
             Settings.ConnectionUserName = "demo";
