@@ -205,8 +205,8 @@ namespace Calmera.Aweg.Client.Tests
                 string text = "";
                 foreach (Control control in about.Controls)
                     text += control.Text + "\n";
-                Assert.Contains(Application.ProductVersion, text);
-                Assert.Contains("Calmera", text);
+                // The program's own version, without the build's commit id, and the company whole.
+                Assert.Contains("b-SMS 1.0.0" + Environment.NewLine + "Calmera\n", text);
                 Assert.Contains("SMSBackend 1.0.0", text);
             }
         }
