@@ -1163,12 +1163,12 @@ namespace Calmera.Aweg.Client
             resources.ApplyResources(this.toolsImport2_openFileDialog, "toolsImport2_openFileDialog");
             // toolsImport3_openFileDialog
             this.toolsImport3_openFileDialog.AddExtension = false;
-            this.toolsImport3_openFileDialog.FileName = "contacts.config";
+            this.toolsImport3_openFileDialog.FileName = "contacts.xml";
             resources.ApplyResources(this.toolsImport3_openFileDialog, "toolsImport3_openFileDialog");
             // helpProvider1
             resources.ApplyResources(this.helpProvider1, "helpProvider1");
             // toolsExport3_saveFileDialog
-            this.toolsExport3_saveFileDialog.FileName = "contacts.conf";
+            this.toolsExport3_saveFileDialog.FileName = "contacts.xml";
             resources.ApplyResources(this.toolsExport3_saveFileDialog, "toolsExport3_saveFileDialog");
             // saveFileDialog1
             this.saveFileDialog1.AddExtension = false;
