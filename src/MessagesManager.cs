@@ -12,8 +12,8 @@ namespace Calmera.Aweg.Client
     /// <summary>
     /// The outbox: messages by position and by their gateway id. Every Add raises
     /// MessagesManager.OutboxMessagesChanged; a Remove does not, so a handler may remove while it
-    /// walks the outbox view, which is refreshed when the save ends. Access is locked, since the backend's reader thread
-    /// saves the outbox while the form changes it.
+    /// walks the outbox view, which is refreshed when the save ends. Access is locked, since the
+    /// backend's reader thread saves the outbox while the form changes it.
     /// </summary>
     internal class OutboxMessageCollection
     {
