@@ -76,7 +76,13 @@ namespace Calmera.Aweg.Client.Tests
 
             // A stop of an earlier send must not cancel this one.
             Backend.CancelSendCSV = true;
+            TimeSpan left = TimeSpan.Zero;
+            Backend.SendCSVEstimationOfTimeHandler estimate = delegate(TimeSpan running, TimeSpan remaining) { if (remaining > left) left = remaining; };
+            Backend.SendCSVEstimationOfTime += estimate;
             List<OutboxCSVMessage> results = SendCsv(file, true);
+            Backend.SendCSVEstimationOfTime -= estimate;
+            // While rows remain to be sent, some time is left.
+            Assert.True(left > TimeSpan.Zero);
 
             OutboxCSVMessage csv = Assert.Single(results);
             Assert.NotEqual(0UL, csv.ID);

@@ -82,9 +82,17 @@ namespace Calmera.Aweg.Client.Tests
                 Assert.Equal("newer", inbox.Items[0].SubItems[2].Text);
                 Assert.Equal("02.02.2026 10:00:00", inbox.Items[0].SubItems[3].Text);
 
+                // Delete all acts only with a row selected, and the menu offers it only then.
+                MethodInfo opening = typeof(MainForm).GetMethod("inbox_contextMenu_Opening", BindingFlags.Instance | BindingFlags.NonPublic);
+                ToolStripItem deleteAll = (ToolStripItem)Field(form, "inbox_deleteAllMenuItem");
+                opening.Invoke(form, new object[] { form, new System.ComponentModel.CancelEventArgs() });
+                Assert.False(deleteAll.Enabled);
+
                 ((TabControl)Field(form, "tabControl")).SelectedIndex = 1;
                 inbox.Items[1].Selected = true;
                 Application.DoEvents();
+                opening.Invoke(form, new object[] { form, new System.ComponentModel.CancelEventArgs() });
+                Assert.True(deleteAll.Enabled);
                 Assert.True(list[0].Status);
                 Assert.False(list[1].Status);
 
