@@ -246,12 +246,13 @@ namespace Calmera.Aweg.Client
         private void inbox_contextMenu_Opening(object sender, CancelEventArgs e)
         {
             bool one = inbox_ListView.SelectedItems.Count == 1;
+            bool any = inbox_ListView.SelectedItems.Count > 0;
             inbox_openMenuItem.Enabled = one;
             inbox_replyMenuItem.Enabled = one;
             inbox_resendMenuItem.Enabled = one;
-            save_btn.Enabled = inbox_ListView.SelectedItems.Count > 0;
-            inbox_deleteMenuItem.Enabled = inbox_ListView.SelectedItems.Count > 0;
-            inbox_deleteAllMenuItem.Enabled = inbox_ListView.SelectedItems.Count > 0;
+            save_btn.Enabled = any;
+            inbox_deleteMenuItem.Enabled = any;
+            inbox_deleteAllMenuItem.Enabled = any;
         }
 
         /// <summary>

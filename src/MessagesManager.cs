@@ -163,10 +163,7 @@ namespace Calmera.Aweg.Client
                 try
                 {
                     if (!_loaded)
-                    {
-                        OutboxMessages.Merge(ReadFile());
-                        _loaded = true;
-                    }
+                        messagesOutboxLoad();
                     Directory.CreateDirectory(Helper.ApplicationDataFolder);
                     string temp = OutboxFileName + ".tmp";
                     XmlTextWriter writer = new XmlTextWriter(temp, Encoding.UTF8);
