@@ -70,8 +70,7 @@ namespace Calmera.Aweg.Client {
                 Alignment = StringAlignment.Center, 
                 LineAlignment = StringAlignment.Center
             };
-            // The left-aligned format is used only for tabs that have an ImageList and an
-            // ImageIndex.
+            // The left-aligned format is used for every tab when there is an ImageList.
             _stringFormatLeft = new StringFormat {
                 FormatFlags = StringFormatFlags.LineLimit, 
                 Alignment = StringAlignment.Near, 
@@ -114,9 +113,13 @@ namespace Calmera.Aweg.Client {
                     // The band is ItemSize.Height wide because a side-aligned TabControl swaps
                     // item width and height. Right alignment paints no band.
                     r = new Rectangle(0, 0, ItemSize.Height - 1, Height);
-                    g.FillRectangle(new SolidBrush(_headerDarkColor), r);
-                    g.DrawLine(new Pen(_headerLineColor, 1), ItemSize.Height - 1, 0, ItemSize.Height - 1, Height - 1);
-                    g.DrawLine(new Pen(_headerLineColor, 1), 0, 0, 0, Height - 1);
+                    using (SolidBrush brush = new SolidBrush(_headerDarkColor)) {
+                        g.FillRectangle(brush, r);
+                    }
+                    using (Pen pen = new Pen(_headerLineColor, 1)) {
+                        g.DrawLine(pen, ItemSize.Height - 1, 0, ItemSize.Height - 1, Height - 1);
+                        g.DrawLine(pen, 0, 0, 0, Height - 1);
+                    }
                     break;
             }
         }
@@ -150,9 +153,8 @@ namespace Calmera.Aweg.Client {
                                 // The icon is centred horizontally, for example a 120-wide tab
                                 // with 32-wide images gives X = rp.X + 60 - 16 = rp.X + 44.
                                 ri = new Rectangle((rp.X + (rp.Width / 2 - ImageList.ImageSize.Width / 2)), rp.Top, ImageList.ImageSize.Width, ImageList.ImageSize.Height);
-                                // rp.Y is added twice because ri.Top already contains rp.Y. The
-                                // text line is 15 pixels high.
-                                rt = new Rectangle(rp.X, (rp.Y + ri.Top + ri.Height + 2), rp.Width - 1, 15);
+                                // ri.Top already contains rp.Y. The text line is 15 pixels high.
+                                rt = new Rectangle(rp.X, (ri.Top + ri.Height + 2), rp.Width - 1, 15);
                             }
                             else {
                                 rt = rp;
@@ -179,7 +181,7 @@ namespace Calmera.Aweg.Client {
                                 // The text starts 2 pixels right of the icon and is centred as a
                                 // 16-pixel line, so with a 16-pixel image at rp.X = 0 it starts at
                                 // X = 0 + 5 + 16 + 2 = 23.
-                                rt = new Rectangle((rp.X + ri.X + ri.Width + 2), (rp.Y + (rp.Height / 2 - 8)), (rp.Width - ri.X - ri.Width - 2), 16);
+                                rt = new Rectangle((ri.X + ri.Width + 2), (rp.Y + (rp.Height / 2 - 8)), (rp.Right - ri.X - ri.Width - 2), 16);
                             }
                             else {
                                 ri = Rectangle.Empty;
@@ -191,16 +193,16 @@ namespace Calmera.Aweg.Client {
                     // Unselected tabs read the ForeColor property, which returns _foreColor and
                     // not the base control's colour.
                     Color foreColor = SelectedIndex == t ? _foreColorSelected : ForeColor;
+                    SolidBrush brush = new SolidBrush(foreColor);
                     if (ImageList != null) {
-                        // When there is an ImageList, text is drawn only for tabs with an
-                        // ImageIndex. A tab that uses only ImageKey gets an icon and no text.
-                        if (page.ImageIndex != -1) {
-                            g.DrawString(page.Text, Font, new SolidBrush(foreColor), rt, _stringFormatLeft);
-                        }
+                        // When there is an ImageList, every tab's text goes in the place beside or
+                        // below the icon, also for a tab with only an ImageKey or no image.
+                        g.DrawString(page.Text, Font, brush, rt, _stringFormatLeft);
                     }
                     else {
-                        g.DrawString(page.Text, Font, new SolidBrush(foreColor), rt, _stringFormat);
+                        g.DrawString(page.Text, Font, brush, rt, _stringFormat);
                     }
+                    brush.Dispose();
                     if (ImageList != null) {
                         if (page.ImageIndex != -1) {
                             g.DrawImage(ImageList.Images[page.ImageIndex], ri);
@@ -223,31 +225,35 @@ namespace Calmera.Aweg.Client {
             if (i != -1 && SelectedIndex == i) {
                 background = _selectedDarkColor;
             }
+            Pen pen = new Pen(_headerLineColor, 1);
             switch (Alignment) {
                 case TabAlignment.Top:
                     PaintGradient(g, r, background, _headerLightColor);
-                    g.DrawLine(new Pen(_headerLineColor, 1), r.X, r.Y + r.Height, r.X + r.Width, r.Y + r.Height);
+                    g.DrawLine(pen, r.X, r.Y + r.Height, r.X + r.Width, r.Y + r.Height);
                     break;
                 case TabAlignment.Bottom:
                     PaintGradient(g, r, background, _headerLightColor);
-                    g.DrawLine(new Pen(_headerLineColor, 1), r.X, r.Y, r.X + r.Width, r.Y);
+                    g.DrawLine(pen, r.X, r.Y, r.X + r.Width, r.Y);
                     break;
                 case TabAlignment.Left:
                     PaintGradient(g, r, background, _headerLightColor);
                     // Tab 0 is drawn one pixel taller, starting at Y - 1, so its top border meets
                     // the strip edge.
                     if (i != 0) {
-                        g.DrawRectangle(new Pen(_headerLineColor, 1), r);
+                        g.DrawRectangle(pen, r);
                     }
                     else {
-                        g.DrawRectangle(new Pen(_headerLineColor, 1), r.X, r.Y - 1, r.Width, r.Height + 1);
+                        g.DrawRectangle(pen, r.X, r.Y - 1, r.Width, r.Height + 1);
                     }
                     break;
                 case TabAlignment.Right:
                     // Right-aligned tabs get a flat fill with no gradient or border.
-                    g.FillRectangle(new SolidBrush(_headerDarkColor), r);
+                    using (SolidBrush brush = new SolidBrush(_headerDarkColor)) {
+                        g.FillRectangle(brush, r);
+                    }
                     break;
             }
+            pen.Dispose();
         }
         /// <summary>
         /// Задает градиент для закладок.
@@ -255,7 +261,9 @@ namespace Calmera.Aweg.Client {
         private void PaintGradient(Graphics g, Rectangle rec, Color color, Color background) {
             // The tab is filled first with the header light colour, and the translucent gradients
             // below are blended onto it.
-            g.FillRectangle(new SolidBrush(background), rec);
+            using (SolidBrush brush = new SolidBrush(background)) {
+                g.FillRectangle(brush, rec);
+            }
             // The tab is split into a top third and the rest, for example a height of 30 gives rt
             // = 10 and rb = 20.
             var rt = rec.Height / 3;
@@ -266,6 +274,7 @@ namespace Calmera.Aweg.Client {
             var rect1 = new Rectangle(rec.X, rec.Y, rec.Width, rt);
             LinearGradientBrush gradientBrush = new LinearGradientBrush(rect1, colorTop, colorBottom, LinearGradientMode.Vertical);
             g.FillRectangle(gradientBrush, rect1);
+            gradientBrush.Dispose();
             colorTop = color;
             colorBottom = Color.FromArgb(200, color);
             // The second band starts one pixel up and is one pixel taller, so no seam shows
@@ -273,6 +282,7 @@ namespace Calmera.Aweg.Client {
             var rect2 = new Rectangle(rec.X, rec.Y + rt - 1, rec.Width, rb + 1);
             gradientBrush = new LinearGradientBrush(rect2, colorTop, colorBottom, LinearGradientMode.Vertical);
             g.FillRectangle(gradientBrush, rect2);
+            gradientBrush.Dispose();
         }
         #region Свойства
         [Browsable(true)]

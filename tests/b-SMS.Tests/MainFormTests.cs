@@ -64,6 +64,30 @@ namespace Calmera.Aweg.Client.Tests
         }
 
         /// <summary>
+        /// J1: with an image list, a tab that has no image index still shows its caption.
+        /// </summary>
+        [Fact]
+        public void TabWithoutImageIndexShowsItsCaption()
+        {
+            using (NewTabControl tabs = new NewTabControl { Style = NewTabControlStyle.Custom, Size = new System.Drawing.Size(400, 100), SizeMode = TabSizeMode.Fixed, ItemSize = new System.Drawing.Size(100, 40), ImageList = new ImageList() })
+            {
+                tabs.ImageList.Images.Add(new System.Drawing.Bitmap(16, 16));
+                tabs.TabPages.Add(new TabPage("New SMS") { ImageIndex = 0 });
+                tabs.TabPages.Add(new TabPage(""));
+                tabs.CreateControl();
+                System.Drawing.Bitmap empty = new System.Drawing.Bitmap(400, 100), named = new System.Drawing.Bitmap(400, 100);
+                tabs.DrawToBitmap(empty, new System.Drawing.Rectangle(0, 0, 400, 100));
+                tabs.TabPages[1].Text = "Inbox";
+                tabs.DrawToBitmap(named, new System.Drawing.Rectangle(0, 0, 400, 100));
+                bool differs = false;
+                for (int x = 0; x < 400; x++)
+                    for (int y = 0; y < 100; y++)
+                        differs |= empty.GetPixel(x, y) != named.GetPixel(x, y);
+                Assert.True(differs, "the caption of the tab without an image index was not drawn");
+            }
+        }
+
+        /// <summary>
         /// J8: rows show the inbox newest first; reply and forward act on the message of the
         /// selected row, and selecting a row marks it read.
         /// </summary>
