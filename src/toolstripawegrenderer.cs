@@ -170,7 +170,7 @@ namespace Calmera.Aweg.Client
           index--;
         index /= 2;
         g.DrawLine(_borderPen, index, 3, index, rec.Height - 4);
-        g.DrawLine(new Pen(Color.White, 1), index + 1, 3, index + 1, rec.Height - 4);
+        g.DrawLine(Pens.White, index + 1, 3, index + 1, rec.Height - 4);
       }
       else
       {
@@ -180,7 +180,7 @@ namespace Calmera.Aweg.Client
           index--;
         index /= 2;
         g.DrawLine(_borderPen, 3, index, rec.Width - 4, index);
-        g.DrawLine(new Pen(Color.White, 1), 3, index + 1, rec.Width - 4, index + 1);
+        g.DrawLine(Pens.White, 3, index + 1, rec.Width - 4, index + 1);
       }
     }
 
@@ -200,6 +200,7 @@ namespace Calmera.Aweg.Client
         // Divider along the left edge of the drop-down arrow area.
         g.DrawLine(p, sp.DropDownButtonBounds.X, sp.DropDownButtonBounds.Y,
                     sp.DropDownButtonBounds.X, sp.DropDownButtonBounds.Y + sp.DropDownButtonBounds.Height);
+        p.Dispose();
       }
       // The arrow is drawn in every state, so it stays visible when the button is neither selected
       // nor pressed.
@@ -264,6 +265,7 @@ namespace Calmera.Aweg.Client
                                       _borderColor, _normalColor, LinearGradientMode.Vertical);
 
         g.FillRectangle(brush, rec1);
+        brush.Dispose();
 
         return;
       }
@@ -299,7 +301,8 @@ namespace Calmera.Aweg.Client
       // Background first, then two bands of the colour. The top third fades from alpha 150 to 200;
       // the rest fades from the colour's own alpha to 200. For height 24: top band y 0 with height
       // 8, lower band y 7 with height 17.
-      g.FillRectangle(new SolidBrush(background), rec);
+      using (SolidBrush backgroundBrush = new SolidBrush(background))
+        g.FillRectangle(backgroundBrush, rec);
       int height = rec.Height / 3;
       int height1 = rec.Height - height;
 
@@ -311,6 +314,7 @@ namespace Calmera.Aweg.Client
       LinearGradientBrush brush = new LinearGradientBrush(rec1,
                                     color1, color2, LinearGradientMode.Vertical);
       g.FillRectangle(brush, rec1);
+      brush.Dispose();
 
       color1 = color;
       color2 = Color.FromArgb(200, color);
@@ -321,6 +325,7 @@ namespace Calmera.Aweg.Client
       brush = new LinearGradientBrush(rec1,
                                       color1, color2, LinearGradientMode.Vertical);
       g.FillRectangle(brush, rec1);
+      brush.Dispose();
     }
   }
 }
