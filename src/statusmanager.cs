@@ -321,8 +321,11 @@ namespace Calmera.Aweg.Client
       _processStatus = false;
       HideStatusProgress();
       // Resumes the queue at once, showing the next entry or the default text, instead of waiting
-      // for the timer.
-      DoTick();
+      // for the timer. Like the timer's ticks, DoTick runs on the form's thread.
+      if (_form.InvokeRequired)
+        _form.Invoke(new MethodInvoker(DoTick));
+      else
+        DoTick();
     }
 
     internal static void ProcessHideStatus(string s)

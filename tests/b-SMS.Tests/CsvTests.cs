@@ -59,6 +59,29 @@ namespace Calmera.Aweg.Client.Tests
             StatusManager.Init(form, new ToolStripStatusLabel(), new ToolStripProgressBar());
         }
 
+        /// <summary>
+        /// A worker that ends its process resumes the status queue: the next text is set on the
+        /// form's thread, not the worker's.
+        /// </summary>
+        [Fact]
+        public void ProcessHideStatusFromAWorkerSetsTheTextOnTheFormsThread()
+        {
+            Form form = new Form();
+            IntPtr handle = form.Handle;
+            ToolStripStatusLabel label = new ToolStripStatusLabel();
+            StatusManager.Init(form, label, new ToolStripProgressBar());
+            int formThread = Thread.CurrentThread.ManagedThreadId, textThread = 0;
+            StatusManager.ProcessShowStatus("sending");
+            StatusManager.AddStatusText("sent", 1);
+            label.TextChanged += delegate { textThread = Thread.CurrentThread.ManagedThreadId; };
+            Thread worker = new Thread(() => StatusManager.ProcessHideStatus());
+            worker.Start();
+            while (worker.IsAlive)
+                Application.DoEvents();
+            Assert.Equal("sent", label.Text);
+            Assert.Equal(formThread, textThread);
+        }
+
         private static string TempFile(string name, string content, Encoding encoding)
         {
             string dir = Path.Combine(Path.GetTempPath(), "csvtests-" + Guid.NewGuid().ToString("N"));
