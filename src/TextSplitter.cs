@@ -50,8 +50,9 @@ namespace Calmera.Aweg.Client
         {
           _removeDiacritics = value;
           // Recalculates only on an actual change, using the text as already stored, which may
-          // already be shortened.
-          ProcessText();
+          // already be shortened; before any Text there is nothing to count yet.
+          if (_text != null)
+            ProcessText();
         }
       }
     }
@@ -116,9 +117,10 @@ namespace Calmera.Aweg.Client
           }
         }
         //done, now put in the remaining
-        if (checkCount <= 160)
+        if (checkCount > 0 && checkCount <= 160)
         {
-          // At most 160 units fit into one message, and the whole text is used as it is.
+          // At most 160 units fit into one message, and the whole text is used as it is. An
+          // empty text has no message.
           splittedText[0] = _text; 
         }
         else
@@ -131,8 +133,9 @@ namespace Calmera.Aweg.Client
         }
       }
       else
+        // A single UCS-2 message holds up to 70 characters; only concatenated parts hold 67.
         for (int i = 0; i < NumberOfMessages; i++)
-          splittedText[i] = _text.Substring(i * 67, Math.Min(67, _text.Length - (i * 67)));
+          splittedText[i] = NumberOfMessages == 1 ? _text : _text.Substring(i * 67, Math.Min(67, _text.Length - (i * 67)));
       
       return splittedText;
     }
@@ -256,8 +259,10 @@ namespace Calmera.Aweg.Client
       }
       if (_text.Length > MaxCharCount)
       {
-        // The stored text is cut to the cap, and TooLong reports that it was shortened.
+        // The stored text is cut to the cap and counted again, so the counts fit the shortened
+        // text, and TooLong reports that it was shortened.
         _text = _text.Remove(MaxCharCount);
+        ProcessText();
         TooLong = true;
       }
       else if (_text.Length == 0)
