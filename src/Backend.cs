@@ -216,10 +216,12 @@ namespace Calmera.Aweg.Client
                 {
                 }
                 // Only after Disconect cleared the flag does the loop end, reporting Connecting
-                // first and Offline right after.
-                if (!_backendRestartOnExit)
+                // first and Offline right after. A backend that ended by itself (a crash, a dropped
+                // server) while the flag is still set is started again and connects anew.
+                ReportBackendState(BackendState.Connecting);
+                if (_backendRestartOnExit)
                 {
-                    ReportBackendState(BackendState.Connecting);
+                    _backendProcess.Start();
                 }
             } while (_backendRestartOnExit);
 

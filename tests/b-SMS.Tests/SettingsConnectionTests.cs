@@ -129,6 +129,20 @@ namespace Calmera.Aweg.Client.Tests
         }
 
         [Fact]
+        public void BackendThatEndsByItselfIsStartedAgainAndGoesOnline()
+        {
+            Account();
+            Backend.Connect();
+            Assert.True(StandIn.WaitFor(() => Backend.IsOnline));
+            int id = Backend.BackendProcess.Id;
+
+            Backend.BackendProcess.Kill();
+            Assert.True(StandIn.WaitFor(() => { try { return Backend.BackendProcess.Id != id && Backend.IsOnline; } catch (InvalidOperationException) { return false; } }));
+            Backend.Disconect();
+            Assert.Equal(BackendState.Offline, _lastState);
+        }
+
+        [Fact]
         public void RefusedLoginStaysOfflineWithTheGatewaysReason()
         {
             Account();
