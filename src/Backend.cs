@@ -981,6 +981,13 @@ namespace Calmera.Aweg.Client
             {
                 if (process != null)
                 {
+                    // A backend still running when reading stops (cancel, severity 2 or an
+                    // exception) is killed so it does not outlive the send, and before its error
+                    // output is read, which would wait for it; one that has closed its output gets
+                    // a moment to exit, so Kill does not meet an ended process.
+                    if (!process.WaitForExit(1000))
+                        process.Kill();
+
                     // Whatever the backend wrote to stderr is logged and shown to the user once
                     // the send ends, on success as well as on failure.
                     if (!process.StandardError.EndOfStream)
@@ -989,12 +996,6 @@ namespace Calmera.Aweg.Client
                         Log.WarnFormat("SMSBackend.StandardError: {0}", errorDesc);
                         MessageBox.Show(errorDesc, Messages.SendSMSError, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
-
-                    // A backend still running when reading stops (cancel, severity 2 or an
-                    // exception) is killed so it does not outlive the send; one that has closed
-                    // its output gets a moment to exit, so Kill does not meet an ended process.
-                    if (!process.WaitForExit(1000))
-                        process.Kill();
                 }
             }
         }
@@ -1021,7 +1022,7 @@ namespace Calmera.Aweg.Client
             CancelSendCSV = false;
 
             // The keys must match the ones SendCSV reads back; a missing key makes SendCSV throw,
-            // which its catch swallows silently.
+            // which its catch reports as a failed send.
             Dictionary<string, object> pars = new Dictionary<string, object>();
             pars.Add("filename", filename);
             pars.Add("random", random);
@@ -1372,16 +1373,24 @@ namespace Calmera.Aweg.Client
                 }
 
             }
-            catch
+            catch (Exception ex)
             {
+                // Any other failure (the file cannot be read, a line cannot be parsed) ends the
+                // send: the status shows why and, as on cancel, handlers receive null.
+                StatusManager.ProcessHideStatus(String.Format(Messages.SendCSVErrorStatus, ex.Message));
+                if (SendCSVCompleted != null)
+                {
+                    SendCSVCompleted(null);
+                }
             }
             finally
             {
                 if (process != null)
                 {
-                    // A cancelled backend may be blocked writing output nobody reads, so its error
-                    // output would never end: it is stopped first.
-                    if (CancelSendCSV && !process.HasExited)
+                    // A backend still running when reading stops (cancelled at once, else after a
+                    // moment: an error stop or a failure) may be blocked writing output nobody
+                    // reads, so its error output would never end: it is stopped first.
+                    if ((CancelSendCSV || !process.WaitForExit(1000)) && !process.HasExited)
                         process.Kill();
                     // Backend error output is shown to the user after the send, with literal "\n"
                     // in the localized prefix turned into line breaks.
@@ -1477,7 +1486,9 @@ namespace Calmera.Aweg.Client
             process.StandardOutput.ReadLine();
             process.StandardOutput.ReadLine();
             process.StandardOutput.ReadLine();
-            return process.StandardOutput.ReadLine();
+            string config = process.StandardOutput.ReadLine();
+            process.Dispose();
+            return config;
         }
 
         /// <summary>
@@ -1493,7 +1504,9 @@ namespace Calmera.Aweg.Client
             process.Start();
             process.WaitForExit();
 
-            return process.StandardOutput.ReadToEnd();
+            string version = process.StandardOutput.ReadToEnd();
+            process.Dispose();
+            return version;
         }
 
         #endregion

@@ -122,6 +122,17 @@ namespace Calmera.Aweg.Client.Tests
         }
 
         [Fact]
+        public void FileThatCannotBeReadEndsTheSendWithItsError()
+        {
+            string file = TempFile("gone.csv", "420777000001;first\r\n", new UTF8Encoding(false));
+            File.Delete(file);
+
+            Assert.Null(Assert.Single(SendCsv(file, false)));
+            ToolStripStatusLabel status = (ToolStripStatusLabel)typeof(StatusManager).GetField("_statusText", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            Assert.True(StandIn.WaitFor(() => status.Text.StartsWith(string.Format(Messages.SendCSVErrorStatus, ""))), status.Text);
+        }
+
+        [Fact]
         public void StopEndsTheSendAndItsBackend()
         {
             StringBuilder rows = new StringBuilder();
