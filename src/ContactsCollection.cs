@@ -98,9 +98,10 @@ namespace Calmera.Aweg.Client
 			// Distribution lists drop the contact by ID before it leaves this collection.
 			DistributionListManager.DeleteContact(item.ID);
 			DistributionListManager.DLChangedEvent();
+			bool found = InnerList.Contains(item);
 			InnerList.Remove(item);
 			ContactsManager.ContactsChangedEvent();
-			return InnerList.Contains(item);
+			return found;
 		}
 		protected override void OnClearComplete()
 		{

@@ -146,59 +146,64 @@ namespace Calmera.Aweg.Client
         internal static void Save(string filename)
         {
             XmlTextWriter writer = new XmlTextWriter(filename, Encoding.UTF8);
-            writer.Formatting = Formatting.Indented;
-            writer.WriteStartDocument();
-            writer.WriteStartElement("Contacts");
-
-            // Starts at -1 so that with no integer IDs the first new group gets 0.
-            int maxId = -1;
-            foreach (Contact c in ContactsManager.Contacts)
+            try
             {
-                if (c.ID is int && (int)c.ID > maxId)
-                {
-                    maxId = (int)c.ID;
-                }
-            }
-            // Example: stored IDs 3 and 7 give maxId 8, so two new groups saved in this pass get 8
-            // and 9.
-            maxId++;//we need an id for a new Group
+                writer.Formatting = Formatting.Indented;
+                writer.WriteStartDocument();
+                writer.WriteStartElement("Contacts");
 
-            foreach (Contact c in ContactsManager.Contacts)
-            {
-                if (c.ID is int)
+                // Starts at -1 so that with no integer IDs the first new group gets 0.
+                int maxId = -1;
+                foreach (Contact c in ContactsManager.Contacts)
                 {
-                    // Entries with int.MinValue are kept in memory but never written to the file.
-                    if ((int)c.ID == int.MinValue)//distribution list etc..
+                    if (c.ID is int && (int)c.ID > maxId)
                     {
-                        continue;
-                    }
-                    // -1 marks an entry not yet saved; it receives a fresh ID here, so saving
-                    // changes the in-memory object.
-                    if ((int)c.ID == -1)//new Distribution Group
-                    {
-                        c.ID = maxId;
-                        maxId++;
+                        maxId = (int)c.ID;
                     }
                 }
+                // Example: stored IDs 3 and 7 give maxId 8, so two new groups saved in this pass get 8
+                // and 9.
+                maxId++;//we need an id for a new Group
 
-                writer.WriteStartElement("Contact");
-                writer.WriteAttributeString("id", c.ID.ToString());
-
-                writer.WriteElementString("DisplayName", c.DisplayName);
-                writer.WriteStartElement("Numbers");
-                foreach (ContactNumber cNr in c.Numbers)
+                foreach (Contact c in ContactsManager.Contacts)
                 {
-                    writer.WriteElementString(cNr.Type.ToString(), cNr.Number);
+                    if (c.ID is int)
+                    {
+                        // Entries with int.MinValue are kept in memory but never written to the file.
+                        if ((int)c.ID == int.MinValue)//distribution list etc..
+                        {
+                            continue;
+                        }
+                        // -1 marks an entry not yet saved; it receives a fresh ID here, so saving
+                        // changes the in-memory object.
+                        if ((int)c.ID == -1)//new Distribution Group
+                        {
+                            c.ID = maxId;
+                            maxId++;
+                        }
+                    }
+
+                    writer.WriteStartElement("Contact");
+                    writer.WriteAttributeString("id", c.ID.ToString());
+
+                    writer.WriteElementString("DisplayName", c.DisplayName);
+                    writer.WriteStartElement("Numbers");
+                    foreach (ContactNumber cNr in c.Numbers)
+                    {
+                        writer.WriteElementString(cNr.Type.ToString(), cNr.Number);
+                    }
+                    writer.WriteEndElement();//Numbers
+
+                    writer.WriteEndElement();//Contact
                 }
-                writer.WriteEndElement();//Numbers
 
-                writer.WriteEndElement();//Contact
+                writer.WriteEndElement();//Contacts
             }
-
-            writer.WriteEndElement();//Contacts
-            // The writer is closed only on success; an exception while writing leaves the file
-            // open and incomplete.
-            writer.Close();
+            finally
+            {
+                // Closed also when writing fails, so the file is not left open.
+                writer.Close();
+            }
         }
 
         /// <summary>
@@ -252,17 +257,17 @@ namespace Calmera.Aweg.Client
         {
             if (result.IsCompleted && result.AsyncState != null)
             {
-                lock (oFileAccessLock)
-                {
-                    // The flag is cleared before EndInvoke, so a waiter may start a new operation
-                    // while this callback is still updating Contacts.
-                    bFileOperationPending = false;
-                }
-
                 Contact[] contacts = ContactsLoad.EndInvoke(result);
                 //we cant assign Contacts = contacts, cause it would remove all events, so we need to remove and add manually.
                 ContactsManager.Contacts.Clear();
                 ContactsManager.Contacts.AddRange(contacts);
+
+                lock (oFileAccessLock)
+                {
+                    // The flag is cleared only once Contacts holds the loaded list, so a waiting
+                    // save never writes the list while it is cleared and refilled.
+                    bFileOperationPending = false;
+                }
 
                 // The callback runs on a thread-pool thread, which does not carry the app's
                 // culture; it is set so the localized status text uses the app language.
@@ -303,7 +308,17 @@ namespace Calmera.Aweg.Client
                     bFileOperationPending = false;
                 }
 
-                ContactsSave.EndInvoke(result);
+                try
+                {
+                    ContactsSave.EndInvoke(result);
+                }
+                catch (Exception ex)
+                {
+                    // A save that failed (e.g. the file cannot be written) is shown in the status
+                    // bar; rethrown on this thread-pool callback it would end the program.
+                    StatusManager.AddStatusText(ex.Message);
+                    return;
+                }
                 Thread.CurrentThread.CurrentCulture = AppLanguage.AppCultureInfo;
                 Thread.CurrentThread.CurrentUICulture = AppLanguage.AppCultureInfo;
 

@@ -214,35 +214,40 @@ namespace Calmera.Aweg.Client
             //Save the XML
 
             XmlTextWriter xdoc = new XmlTextWriter(fileName, Encoding.UTF8);
-            xdoc.Formatting = Formatting.Indented;
-
-            xdoc.WriteStartDocument();          
-
-            xdoc.WriteStartElement("DistributionLists");
-
-            foreach (DistributionList dl in DistributionLists)
+            try
             {
-                xdoc.WriteStartElement("DistributionList");
-                xdoc.WriteAttributeString("id", dl.ID.ToString());
+                xdoc.Formatting = Formatting.Indented;
 
-                xdoc.WriteElementString("Name", dl.DisplayName);
-                xdoc.WriteStartElement("Contacts");
+                xdoc.WriteStartDocument();          
 
-                foreach (DistributionListItem number in dl.Numbers)
+                xdoc.WriteStartElement("DistributionLists");
+
+                foreach (DistributionList dl in DistributionLists)
                 {
-                    xdoc.WriteStartElement("Contact");
-                    // Only the contact id and number type are written. The number itself is looked
-                    // up again through ContactsManager on load.
-                    xdoc.WriteAttributeString("id", number.ContactId.ToString());
-                    xdoc.WriteAttributeString("type", number.ContactNumber.Type.ToString());
-                    xdoc.WriteEndElement();
-                }                        
-                xdoc.WriteEndElement();
-                xdoc.WriteEndElement();            
-            }
-            xdoc.WriteEndElement();
+                    xdoc.WriteStartElement("DistributionList");
+                    xdoc.WriteAttributeString("id", dl.ID.ToString());
 
-            xdoc.Close();
+                    xdoc.WriteElementString("Name", dl.DisplayName);
+                    xdoc.WriteStartElement("Contacts");
+
+                    foreach (DistributionListItem number in dl.Numbers)
+                    {
+                        xdoc.WriteStartElement("Contact");
+                        // Only the contact id and number type are written. The number itself is looked
+                        // up again through ContactsManager on load.
+                        xdoc.WriteAttributeString("id", number.ContactId.ToString());
+                        xdoc.WriteAttributeString("type", number.ContactNumber.Type.ToString());
+                        xdoc.WriteEndElement();
+                    }                        
+                    xdoc.WriteEndElement();
+                    xdoc.WriteEndElement();            
+                }
+                xdoc.WriteEndElement();
+            }
+            finally
+            {
+                xdoc.Close();
+            }
         }
         #region Async methods used to load and save the distribution collection
         internal static void DLLoadBegin()
@@ -271,7 +276,17 @@ namespace Calmera.Aweg.Client
         {
             if (result.IsCompleted && result.AsyncState != null)
             {
-                DistributionListManager.DLSave.EndInvoke(result);
+                try
+                {
+                    DistributionListManager.DLSave.EndInvoke(result);
+                }
+                catch (Exception ex)
+                {
+                    // A failed save is shown in the status bar instead of ending the program
+                    // from this thread-pool callback.
+                    StatusManager.AddStatusText(ex.Message);
+                    return;
+                }
                 // The callback runs on a thread-pool thread, so the app culture is set before a
                 // localized status message is read.
                 System.Threading.Thread.CurrentThread.CurrentCulture = AppLanguage.AppCultureInfo;

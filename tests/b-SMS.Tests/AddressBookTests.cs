@@ -58,7 +58,7 @@ namespace Calmera.Aweg.Client.Tests
             AddContact(-1, "Anna", Mobile, "111", Home, "112");
             Contact bert = AddContact(-1, "Bert", Mobile, "221", Home, "222");
             bert.Numbers[Home].Number = "229";
-            ContactsManager.Contacts.Remove(ContactsManager.Contacts.First(c => c.DisplayName == "Cyril"));
+            Assert.True(ContactsManager.Contacts.Remove(ContactsManager.Contacts.First(c => c.DisplayName == "Cyril")));
 
             string file = Path.Combine(dir, "Contacts.xml");
             ContactsManager.Save(file);
@@ -180,6 +180,82 @@ namespace Calmera.Aweg.Client.Tests
             foreach (Contact c in ContactsManager.Contacts)
                 ContactsManager.Contacts.Remove(c);
             Assert.Equal(0, dl.Numbers.Count);
+        }
+
+        /// <summary>
+        /// Puts the given handlers in place of the main window's (BeginInvoke takes one target
+        /// only) and gives the background load and save a status bar on this test's thread.
+        /// </summary>
+        private static ToolStripStatusLabel Background(ContactsManager.ContactsLoadHandler load, ContactsManager.ContactsSaveHandler save, DistributionListManager.DLSaveHandler dlSave)
+        {
+            ContactsManager.ContactsLoad -= ContactsManager.Load;
+            ContactsManager.ContactsSave -= ContactsManager.Save;
+            DistributionListManager.DLLoad -= DistributionListManager.Load;
+            DistributionListManager.DLSave -= DistributionListManager.Save;
+            ContactsManager.ContactsLoad += load;
+            ContactsManager.ContactsSave += save;
+            DistributionListManager.DLSave += dlSave;
+            Form form = new Form();
+            IntPtr handle = form.Handle;
+            ToolStripStatusLabel status = new ToolStripStatusLabel();
+            StatusManager.Init(form, status, new ToolStripProgressBar());
+            return status;
+        }
+
+        private static bool FileOperationPending()
+        {
+            return (bool)typeof(ContactsManager).GetField("bFileOperationPending", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+        }
+
+        [Fact]
+        public void SaveAskedForDuringABackgroundLoadWritesTheLoadedContacts()
+        {
+            string file = Path.Combine(dir, "Contacts.xml");
+            ContactsManager.ContactsLoadHandler load = () => new[] { new Contact(1, "Anna"), new Contact(2, "Bert") };
+            System.Threading.ManualResetEvent saved = new System.Threading.ManualResetEvent(false);
+            ContactsManager.ContactsSaveHandler save = () => { ContactsManager.Save(file); saved.Set(); };
+            // Once the list is cleared, the refill waits for a save to end (2 s at most).
+            ContactsManager.ContactsChangedHandler slow = () => { if (ContactsManager.Contacts.Count == 0) saved.WaitOne(2000); };
+            Background(load, save, null);
+            ContactsManager.ContactsChanged += slow;
+            try
+            {
+                ContactsManager.ContactsLoadBegin();
+                ContactsManager.ContactsSaveBegin();
+                Assert.True(StandIn.WaitFor(() => !FileOperationPending()));
+                Assert.Equal(new[] { "Anna", "Bert" }, ContactsManager.Load(file).Select(c => c.DisplayName));
+            }
+            finally
+            {
+                ContactsManager.ContactsChanged -= slow;
+                ContactsManager.ContactsLoad -= load;
+                ContactsManager.ContactsSave -= save;
+            }
+        }
+
+        [Fact]
+        public void BackgroundSavesThatCannotWriteShowTheErrorInTheStatusBar()
+        {
+            EmptyLists();
+            string file = Path.Combine(dir, "gone", "Contacts.xml"), lists = Path.Combine(dir, "gone", "DistributionLists.xml");
+            ContactsManager.ContactsSaveHandler save = () => ContactsManager.Save(file);
+            DistributionListManager.DLSaveHandler dlSave = () => DistributionListManager.Save(lists);
+            ToolStripStatusLabel status = Background(null, save, dlSave);
+            System.Collections.Generic.List<string> shown = new System.Collections.Generic.List<string>();
+            status.TextChanged += delegate { shown.Add(status.Text); };
+            try
+            {
+                ContactsManager.ContactsSaveBegin();
+                Assert.True(StandIn.WaitFor(() => shown.Any(t => t.Contains(file)), 10));
+                DistributionListManager.DlSaveBegin();
+                Assert.True(StandIn.WaitFor(() => shown.Any(t => t.Contains(lists)), 10));
+                Assert.DoesNotContain(Calmera.Aweg.Client.Localization.Messages.SavingContactComplete, shown);
+            }
+            finally
+            {
+                ContactsManager.ContactsSave -= save;
+                DistributionListManager.DLSave -= dlSave;
+            }
         }
 
         /// <summary>
