@@ -432,9 +432,8 @@ namespace Calmera.Aweg.Client
 				catch (Exception ex)
 				{
 					MessageBox.Show(Messages.Export3FormatError_Text + ex.ToString(), Messages.Export3FormatError_Title, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+					return;
 				}
-				Contact[] array = ContactsManager.Load(this.toolsImport3_openFileDialog.FileName);
-				ContactsManager.Contacts.AddRange(array);
 				MessageBox.Show(Messages.Export3OK_Text, Messages.Export3OK_Title, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 			}
 		}

@@ -114,6 +114,39 @@ namespace Calmera.Aweg.Client.Tests
             Assert.Equal(ContactNumberType.TTYTDDTelephoneNumber, ContactsManager.Contacts[1].Numbers[0].Type);
         }
 
+        /// <summary>
+        /// J14 export, through both export handlers with their dialogs answered OK: the contacts go
+        /// to the export dialog's file and none are added; a failed save shows its error box only.
+        /// </summary>
+        [Fact]
+        public void J14_ExportWritesTheChosenFileAddsNoContactsAndReportsAFailureOnly()
+        {
+            AddContact(4, "Eva", Mobile, "555");
+            string imported = Path.Combine(dir, "import.xml");
+            ContactsManager.Save(imported);
+            using (MainForm form = new MainForm())
+            {
+                ((FileDialog)typeof(MainForm).GetField("toolsImport3_openFileDialog", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).FileName = imported;
+                FileDialog export = (FileDialog)typeof(MainForm).GetField("toolsExport3_saveFileDialog", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                int answered = 0;
+                Timer answer = StandIn.AnswerModals(DialogResult.OK, delegate { answered++; });
+                foreach (string handler in new[] { "toolsExportAdress3MenuItem_Click", "toolStripMenuItem10_Click" })
+                {
+                    export.FileName = Path.Combine(dir, handler + ".xml");
+                    MainFormTests.Call(form, handler);
+                    Assert.Equal(new[] { "Eva" }, ContactsManager.Load(export.FileName).Select(c => c.DisplayName));
+                    Assert.Single(ContactsManager.Contacts);
+
+                    // The file dialog and the error box: no file can be made in /proc.
+                    export.FileName = "/proc/contacts.xml";
+                    answered = 0;
+                    MainFormTests.Call(form, handler);
+                    Assert.Equal(2, answered);
+                }
+                answer.Dispose();
+            }
+        }
+
         [Fact]
         public void NumbersAreFoundByType()
         {

@@ -41,6 +41,35 @@ namespace Calmera.Aweg.Client.Tests
         }
 
         /// <summary>
+        /// Answers each modal window (message box or file dialog) with the given result from a
+        /// timer, calling answered for each, until the timer is disposed.
+        /// </summary>
+        internal static System.Windows.Forms.Timer AnswerModals(DialogResult result, Action answered = null)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 100;
+            timer.Tick += delegate
+            {
+                foreach (Form open in Application.OpenForms)
+                {
+                    if (open.Modal)
+                    {
+                        if (answered != null)
+                            answered();
+                        // A file dialog takes its name only through its own accept button.
+                        if (result == DialogResult.OK && open.AcceptButton != null)
+                            open.AcceptButton.PerformClick();
+                        else
+                            open.DialogResult = result;
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        /// <summary>
         /// Pumps the window messages until the condition holds or the time is up.
         /// </summary>
         internal static bool WaitFor(Func<bool> condition, int seconds = 15)
