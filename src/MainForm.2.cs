@@ -213,8 +213,8 @@ namespace Calmera.Aweg.Client
 
 		/// <summary>
 		/// May be raised off the UI thread, so the call is marshalled through Invoke. If Invoke
-		/// throws, for example while the handle is gone, the finish logic still runs directly on
-		/// the calling thread.
+		/// throws because the handle is gone, the finish logic still runs directly on the calling
+		/// thread; if the finish logic itself threw on the UI thread, it is not run again.
 		/// </summary>
 		private void Backend_SendCSVCompleted(OutboxCSVMessage csv)
 		{
@@ -231,7 +231,8 @@ namespace Calmera.Aweg.Client
 			}
 			catch
 			{
-				this.SendCSVFinished(csv);
+				if (!this.InvokeRequired)
+					this.SendCSVFinished(csv);
 			}
 		}
 
@@ -474,14 +475,14 @@ namespace Calmera.Aweg.Client
 			{
 				for (int i = 0; i < this.outbox_ListView.Items.Count; i++)
 				{
-					// Date columns 3 and 5 longer than 16 characters lose their last three
-					// characters. Each time the tab is selected, only text still over 16
-					// characters is shortened, so a trimmed value is not cut again.
-					if (this.outbox_ListView.Items[i].SubItems[3].Text.Length > 16)
+					// Date columns 3 and 5 of 19 characters lose their last three characters, the
+					// seconds. Each time the tab is selected, only text still 19 characters long
+					// is shortened, so a trimmed value is not cut again.
+					if (this.outbox_ListView.Items[i].SubItems[3].Text.Length == 19)
 					{
 						this.outbox_ListView.Items[i].SubItems[3].Text = this.outbox_ListView.Items[i].SubItems[3].Text.Remove(this.outbox_ListView.Items[i].SubItems[3].Text.Length - 3);
 					}
-					if (this.outbox_ListView.Items[i].SubItems[5].Text.Length > 16)
+					if (this.outbox_ListView.Items[i].SubItems[5].Text.Length == 19)
 					{
 						this.outbox_ListView.Items[i].SubItems[5].Text = this.outbox_ListView.Items[i].SubItems[5].Text.Remove(this.outbox_ListView.Items[i].SubItems[5].Text.Length - 3);
 					}

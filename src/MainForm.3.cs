@@ -213,15 +213,14 @@ namespace Calmera.Aweg.Client
         {
             for (int i = 0; i < outbox_ListView.Items.Count; i++)
             {
-                // Texts longer than 16 characters lose their last 3. A 19-character value becomes
-                // 16 and is then left alone on later passes. A 20-character value becomes 17 on
-                // one pass and 14 on the next. Every row must have at least 6 sub-items, or
-                // indexing [5] throws.
-                if (outbox_ListView.Items[i].SubItems[3].Text.Length > 16)
+                // A full date of 19 characters loses its last 3, the seconds, and at 16 is then
+                // left alone on later passes; texts of other lengths are never cut. Every row
+                // must have at least 6 sub-items, or indexing [5] throws.
+                if (outbox_ListView.Items[i].SubItems[3].Text.Length == 19)
                 {
                     outbox_ListView.Items[i].SubItems[3].Text = outbox_ListView.Items[i].SubItems[3].Text.Remove(outbox_ListView.Items[i].SubItems[3].Text.Length - 3);
                 }
-                if (outbox_ListView.Items[i].SubItems[5].Text.Length > 16)
+                if (outbox_ListView.Items[i].SubItems[5].Text.Length == 19)
                 {
                     outbox_ListView.Items[i].SubItems[5].Text = outbox_ListView.Items[i].SubItems[5].Text.Remove(outbox_ListView.Items[i].SubItems[5].Text.Length - 3);
                 }
@@ -234,11 +233,11 @@ namespace Calmera.Aweg.Client
             // an item is drawn.
             for (int i = 0; i < outbox_ListView.Items.Count; i++)
             {
-                if (outbox_ListView.Items[i].SubItems[3].Text.Length > 16)
+                if (outbox_ListView.Items[i].SubItems[3].Text.Length == 19)
                 {
                     outbox_ListView.Items[i].SubItems[3].Text = outbox_ListView.Items[i].SubItems[3].Text.Remove(outbox_ListView.Items[i].SubItems[3].Text.Length - 3);
                 }
-                if (outbox_ListView.Items[i].SubItems[5].Text.Length > 16)
+                if (outbox_ListView.Items[i].SubItems[5].Text.Length == 19)
                 {
                     outbox_ListView.Items[i].SubItems[5].Text = outbox_ListView.Items[i].SubItems[5].Text.Remove(outbox_ListView.Items[i].SubItems[5].Text.Length - 3);
                 }
@@ -250,11 +249,11 @@ namespace Calmera.Aweg.Client
             // This is the same trim again, repeated over all rows for every sub-item drawn.
             for (int i = 0; i < outbox_ListView.Items.Count; i++)
             {
-                if (outbox_ListView.Items[i].SubItems[3].Text.Length > 16)
+                if (outbox_ListView.Items[i].SubItems[3].Text.Length == 19)
                 {
                     outbox_ListView.Items[i].SubItems[3].Text = outbox_ListView.Items[i].SubItems[3].Text.Remove(outbox_ListView.Items[i].SubItems[3].Text.Length - 3);
                 }
-                if (outbox_ListView.Items[i].SubItems[5].Text.Length > 16)
+                if (outbox_ListView.Items[i].SubItems[5].Text.Length == 19)
                 {
                     outbox_ListView.Items[i].SubItems[5].Text = outbox_ListView.Items[i].SubItems[5].Text.Remove(outbox_ListView.Items[i].SubItems[5].Text.Length - 3);
                 }
@@ -271,11 +270,11 @@ namespace Calmera.Aweg.Client
             // This timer repeats the trim for rows added or changed outside the drawing events.
             for (int i = 0; i < outbox_ListView.Items.Count; i++)
             {
-                if (outbox_ListView.Items[i].SubItems[3].Text.Length > 16)
+                if (outbox_ListView.Items[i].SubItems[3].Text.Length == 19)
                 {
                     outbox_ListView.Items[i].SubItems[3].Text = outbox_ListView.Items[i].SubItems[3].Text.Remove(outbox_ListView.Items[i].SubItems[3].Text.Length - 3);
                 }
-                if (outbox_ListView.Items[i].SubItems[5].Text.Length > 16)
+                if (outbox_ListView.Items[i].SubItems[5].Text.Length == 19)
                 {
                     outbox_ListView.Items[i].SubItems[5].Text = outbox_ListView.Items[i].SubItems[5].Text.Remove(outbox_ListView.Items[i].SubItems[5].Text.Length - 3);
                 }

@@ -363,8 +363,8 @@ namespace Calmera.Aweg.Client
 			outbox_ListView.EndUpdate();
 
 			// Index 0 needs no restore. If rows were removed and the outbox shrank, the old index
-			// may be past the end of Items.
-			if ( topIndex != -1 && topIndex != 0 )
+			// may be past the end of Items, and the view stays at the top.
+			if ( topIndex != -1 && topIndex != 0 && topIndex < outbox_ListView.Items.Count )
 				outbox_ListView.TopItem = outbox_ListView.Items[topIndex];
 		}
 
@@ -1056,14 +1056,22 @@ namespace Calmera.Aweg.Client
 
 					Log.Info( "SendSMS end" );
 
-					// EndInvoke rethrows any exception from the send. That exception is not caught
-					// here, and the finish step below does not run.
-					OutboxSMSMessage[] smss = Backend.sendSMSHandler.EndInvoke( result );
+					// EndInvoke rethrows any exception from the send. A send that threw ends like
+					// one that returned nothing, so the finish step below still runs.
+					OutboxSMSMessage[] smss = null;
+					try
+					{
+						smss = Backend.sendSMSHandler.EndInvoke( result );
+					}
+					catch ( Exception exc )
+					{
+						Log.Error( "SendSMS failed", exc );
+					}
                     try
                     {
-                        // The result is marshalled to the UI thread. If Invoke fails, for example
-                        // because the form handle is gone, the finish step runs directly on this
-                        // thread.
+                        // The result is marshalled to the UI thread. If Invoke fails because the
+                        // form handle is gone, the finish step runs directly on this thread; if
+                        // the finish step itself threw on the UI thread, it is not run again.
                         if (this.InvokeRequired)
                         {
                             this.Invoke(sendSMSFinished, new object[] { smss });
@@ -1075,7 +1083,8 @@ namespace Calmera.Aweg.Client
                     }
                     catch
                     {
-                        SendSMSFinished(smss);
+                        if (!this.InvokeRequired)
+                            SendSMSFinished(smss);
                     }
 
 				}

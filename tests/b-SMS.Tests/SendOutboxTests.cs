@@ -124,6 +124,33 @@ namespace Calmera.Aweg.Client.Tests
         }
 
         [Fact]
+        public void SendThatThrowsEndsOnTheWindowThreadWithThePageEnabled()
+        {
+            Backend.SendSMSHandler send = Backend.sendSMSHandler;
+            Backend.sendSMSHandler = delegate { throw new IOException("network down"); };
+            try
+            {
+                using (MainForm form = NewForm())
+                {
+                    RecipientsManager.Recipients.Clear();
+                    RecipientsManager.Recipients.Add(new Recipient("+420777000100"));
+                    TextBox text = Field<TextBox>(form, "newSMS_MessageTextBox");
+                    text.Text = "not sent";
+                    Call(form, "newSMS_SendButton_Click", form, EventArgs.Empty);
+                    Assert.False(text.Enabled);
+
+                    Assert.True(StandIn.WaitFor(() => text.Enabled, 10));
+                    Assert.Equal(0, MessagesManager.OutboxMessages.Count);
+                    RecipientsManager.Recipients.Clear();
+                }
+            }
+            finally
+            {
+                Backend.sendSMSHandler = send;
+            }
+        }
+
+        [Fact]
         public void J6_StandInReportMarksRecipientDeliveredAndIsAcknowledged()
         {
             using (MainForm form = NewForm())
@@ -281,6 +308,40 @@ namespace Calmera.Aweg.Client.Tests
 
                 Assert.Equal(0, MessagesManager.OutboxMessages.Count);
                 Assert.True(StandIn.WaitFor(() => view.Items.Count == 0));
+            }
+        }
+
+        [Fact]
+        public void J9_OutboxViewReloadsAfterItShrankAndCutsOnlyTheSecondsOfADate()
+        {
+            using (MainForm form = NewForm())
+            {
+                for (ulong id = 777101; id <= 777160; id++)
+                {
+                    OutboxSMSMessage sms = new OutboxSMSMessage();
+                    sms.ID = id;
+                    sms.Text = "scroll";
+                    MessagesManager.OutboxMessages.Add(sms);
+                }
+                ListView view = Field<ListView>(form, "outbox_ListView");
+                Assert.True(StandIn.WaitFor(() => view.Items.Count == 60));
+                view.TopItem = view.Items[50];
+                Assert.True(view.TopItem.Index > 5);
+                foreach (IOutboxMessage m in MessagesManager.OutboxMessages.ToArray())
+                {
+                    if (m.ID > 777105)
+                        MessagesManager.OutboxMessages.Remove(m);
+                }
+                Call(form, "ReloadOutboxMessages");
+                Assert.Equal(5, view.Items.Count);
+
+                ListViewItem row = view.Items[0];
+                row.SubItems[3].Text = "27.10.2006 08:45:02";
+                row.SubItems[5].Text = "Delivery not requested";
+                Call(form, "timer2_Tick", form, EventArgs.Empty);
+                Call(form, "timer2_Tick", form, EventArgs.Empty);
+                Assert.Equal("27.10.2006 08:45", row.SubItems[3].Text);
+                Assert.Equal("Delivery not requested", row.SubItems[5].Text);
             }
         }
 
