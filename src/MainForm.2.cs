@@ -311,7 +311,7 @@ namespace Calmera.Aweg.Client
 			if (this.toolsImport2_openFileDialog.ShowDialog() == DialogResult.OK)
 			{
 				Encoding encoding = System.Text.Encoding.Default;
-				if (Path.GetExtension(this.toolsImport2_openFileDialog.FileName) != ".csv")
+				if (!string.Equals(Path.GetExtension(this.toolsImport2_openFileDialog.FileName), ".csv", StringComparison.OrdinalIgnoreCase))
 				{
 					MessageBox.Show(Messages.Import2ExtError_Text, Messages.Import2ExtError_Title, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 					return;
@@ -370,7 +370,7 @@ namespace Calmera.Aweg.Client
 		{
 			if (this.toolsImport3_openFileDialog.ShowDialog() == DialogResult.OK)
 			{
-				if (Path.GetExtension(this.toolsImport3_openFileDialog.FileName) != ".xml")
+				if (!string.Equals(Path.GetExtension(this.toolsImport3_openFileDialog.FileName), ".xml", StringComparison.OrdinalIgnoreCase))
 				{
 					MessageBox.Show(Messages.Import3ExtError_Text, Messages.Import3ExtError_Title, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 					return;
@@ -557,37 +557,43 @@ namespace Calmera.Aweg.Client
 				// dd.MM.yyyy HH:mm format.
 				Stream stream = new FileStream(this.saveFileDialog1.FileName, FileMode.Create, FileAccess.Write);
 				StreamWriter streamWriter = new StreamWriter(stream);
-				foreach (ListViewItem listViewItem in this.outbox_ListView.SelectedItems)
+				try
 				{
-					IOutboxMessage outboxMessage = MessagesManager.OutboxMessages[(ulong)listViewItem.Tag];
-					string text = "";
-					if (outboxMessage is OutboxSMSMessage)
+					foreach (ListViewItem listViewItem in this.outbox_ListView.SelectedItems)
 					{
-						text = outboxMessage.RecipientText;
-						foreach (Contact contact in ContactsManager.Contacts)
+						IOutboxMessage outboxMessage = MessagesManager.OutboxMessages[(ulong)listViewItem.Tag];
+						string text = "";
+						if (outboxMessage is OutboxSMSMessage)
 						{
-							if (contact.DisplayName == outboxMessage.RecipientText)
+							text = outboxMessage.RecipientText;
+							foreach (Contact contact in ContactsManager.Contacts)
 							{
-								text = contact.Numbers.NumbersColl[0].Number;
+								if (contact.DisplayName == outboxMessage.RecipientText)
+								{
+									text = contact.Numbers.NumbersColl[0].Number;
+								}
 							}
+							streamWriter.WriteLine("{0};{1};{2};{3};{4};{5}", new object[] { text, outboxMessage.Text, outboxMessage.SendedDateText, outboxMessage.SendedCount, outboxMessage.DeliveredDateText, outboxMessage.DeliveredCount });
 						}
-						streamWriter.WriteLine("{0};{1};{2};{3};{4};{5}", new object[] { text, outboxMessage.Text, outboxMessage.SendedDateText, outboxMessage.SendedCount, outboxMessage.DeliveredDateText, outboxMessage.DeliveredCount });
-					}
-					else if (outboxMessage is OutboxCSVMessage)
-					{
-						OutboxCSVMessage outboxCSVMessage = (OutboxCSVMessage)outboxMessage;
-						outboxCSVMessage.LoadOrCreateRecipients();
-						for (int i = 0; i < outboxCSVMessage.Recipients.Count; i++)
+						else if (outboxMessage is OutboxCSVMessage)
 						{
-							RecipientCSV recipientCSV = outboxCSVMessage.Recipients[i];
-							// The empty fields keep CSV rows in the same six-column layout as
-							// single SMS rows.
-							streamWriter.WriteLine("{0};{1};{2};;{3};;{4}", new object[] { recipientCSV.Number, recipientCSV.Text, recipientCSV.Date.ToString("dd.MM.yyyy HH:mm"), recipientCSV.DeliveredDate.ToString("dd.MM.yyyy HH:mm"), recipientCSV.State });
+							OutboxCSVMessage outboxCSVMessage = (OutboxCSVMessage)outboxMessage;
+							outboxCSVMessage.LoadOrCreateRecipients();
+							for (int i = 0; i < outboxCSVMessage.Recipients.Count; i++)
+							{
+								RecipientCSV recipientCSV = outboxCSVMessage.Recipients[i];
+								// The empty fields keep CSV rows in the same six-column layout as
+								// single SMS rows.
+								streamWriter.WriteLine("{0};{1};{2};;{3};;{4}", new object[] { recipientCSV.Number, recipientCSV.Text, recipientCSV.Date.ToString("dd.MM.yyyy HH:mm"), recipientCSV.DeliveredDate.ToString("dd.MM.yyyy HH:mm"), recipientCSV.State });
+							}
 						}
 					}
 				}
-				streamWriter.Close();
-				stream.Close();
+				finally
+				{
+					streamWriter.Close();
+					stream.Close();
+				}
 			}
 		}
 
@@ -686,7 +692,7 @@ namespace Calmera.Aweg.Client
 					// Only argument index 1, the remaining money, appears in this format. ANumber
 					// is passed as index 0 and is not printed.
 					statusBarPanel.Text = statusBarPanel.Text + string.Format(" | {1} Kč", Settings.ANumber, Settings.AccountMoneyLeft);
-					new ToolTip().SetToolTip(this.statusBar, string.Format(Messages.AccountInfoFormat, Settings.AccountNumber, Settings.AccountMoneyLeft, Settings.AccountExpireDate));
+					this.toolTip1.SetToolTip(this.statusBar, string.Format(Messages.AccountInfoFormat, Settings.AccountNumber, Settings.AccountMoneyLeft, Settings.AccountExpireDate));
 				}
 				// Once the client has been connected, losing the connection replaces the whole
 				// number and balance text with the interruption message.

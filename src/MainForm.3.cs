@@ -18,8 +18,8 @@ namespace Calmera.Aweg.Client
             if (toolsImport2_openFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 Encoding enc = System.Text.Encoding.Default;
-                // The comparison is case-sensitive, so a file ending in ".CSV" is rejected.
-                if (Path.GetExtension(toolsImport2_openFileDialog.FileName) != ".csv")
+                // The comparison ignores case, so a file ending in ".CSV" is taken as well.
+                if (!string.Equals(Path.GetExtension(toolsImport2_openFileDialog.FileName), ".csv", StringComparison.OrdinalIgnoreCase))
                 {
                     System.Windows.Forms.MessageBox.Show(Localization.Messages.Import2ExtError_Text, Localization.Messages.Import2ExtError_Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
@@ -72,7 +72,7 @@ namespace Calmera.Aweg.Client
                 // fetched. testik only checks that the file parses; the contacts themselves are
                 // read by ContactsManager.Load.
                 testik.XmlResolver = null;
-                if (Path.GetExtension(toolsImport3_openFileDialog.FileName) != ".xml")
+                if (!string.Equals(Path.GetExtension(toolsImport3_openFileDialog.FileName), ".xml", StringComparison.OrdinalIgnoreCase))
                 {
                     System.Windows.Forms.MessageBox.Show(Localization.Messages.Import3ExtError_Text, Localization.Messages.Import3ExtError_Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;

@@ -481,7 +481,8 @@ namespace Calmera.Aweg.Client
 
                     // Process IDs from all three names are collected first and killed afterwards.
                     // A process that has exited in the meantime makes GetProcessById or Kill
-                    // throw, and the empty catch below then skips the rest of the shutdown steps.
+                    // throw; the catch below then logs it, and the rest of the shutdown steps is
+                    // skipped.
                     System.Diagnostics.Process[] procHacker = System.Diagnostics.Process.GetProcessesByName
                                                               ("smsbackend");
 
@@ -548,8 +549,10 @@ namespace Calmera.Aweg.Client
                 }
             
             }
-            catch
-            {}
+            catch (Exception exc)
+            {
+                Log.Error("Closing application failed", exc);
+            }
         }
 
         /// <summary>
@@ -1189,9 +1192,9 @@ namespace Calmera.Aweg.Client
 			{
                 //Read file
                 Encoding defaultEncoding = Encoding.Default;
-                // The file is split on line feeds only, so a carriage return stays at the end of
-                // each message text. The detected encoding is returned through the ref parameter.
-                string[] lines = Helper.ReadFileContent(sendCSV_FileNameTextBox.Text, ref defaultEncoding, Encoding.Default).Split('\n');
+                // The file is split on CRLF or LF line ends, so no carriage return stays at the end
+                // of a message text. The detected encoding is returned through the ref parameter.
+                string[] lines = Helper.ReadFileContent(sendCSV_FileNameTextBox.Text, ref defaultEncoding, Encoding.Default).Split(new string[] { "\r\n", "\n" }, StringSplitOptions.None);
 				Log.InfoFormat("File encoding is {0}", defaultEncoding.WebName);
 				
                 for (int i = 0; i < lines.Length; i++)

@@ -410,7 +410,7 @@ namespace Calmera.Aweg.Client
                 {
                     if(Settings.ANumber.StartsWith("420"))
                     {
-                        Settings.ANumber.Insert(0, "+");
+                        Settings.ANumber = Settings.ANumber.Insert(0, "+");
                     }
                     // Appends to the designer text, e.g. " (+420123).".
                     this.tel_radioButton.Text += " (" + Settings.ANumber + ").";

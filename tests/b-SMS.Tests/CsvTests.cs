@@ -140,7 +140,7 @@ namespace Calmera.Aweg.Client.Tests
         [Fact]
         public void PreviewRowRulesAcceptBlankLinesAndAsciiDigitNumbersOnly()
         {
-            // The preview splits the file on '\n', so CRLF lines keep their '\r'.
+            // A blank line is no bad row, nor is one left with a lone '\r'.
             Assert.True(Helper.isItCorrectLine(""));
             Assert.True(Helper.isItCorrectLine("\r"));
             Assert.True(Helper.isItCorrectLine("  \t"));
@@ -154,6 +154,27 @@ namespace Calmera.Aweg.Client.Tests
             // Other scripts' digits are no numbers the gateway takes.
             Assert.False(Helper.isItOnlyNumbers("٤٢٠٧٧٧"));
             Assert.False(Helper.isItOnlyNumbers("４２０７７７"));
+        }
+
+        [Fact]
+        public void PreviewOfACrlfFileShowsTheTextsWithoutTheLineEnd()
+        {
+            string longText = new string('x', 161);
+            string file = TempFile("crlf.csv", "420777000001;" + longText + "\r\n420777000002;two\r\n", new UTF8Encoding(false));
+            using (MainForm form = new MainForm())
+            {
+                TextBox fileName = (TextBox)MainFormTests.Field(form, "sendCSV_FileNameTextBox");
+                fileName.Text = file;
+                // The file dialog is cancelled: the name in the box is previewed.
+                using (StandIn.AnswerModals(DialogResult.Cancel))
+                    MainFormTests.Call(form, "sendCSV_BrowseButton_Click");
+
+                ListView preview = (ListView)MainFormTests.Field(form, "sendCSV_PreviewListView");
+                Assert.Equal(2, preview.Items.Count);
+                Assert.Equal(longText, preview.Items[0].SubItems[1].Text);
+                Assert.Equal("two", preview.Items[1].SubItems[1].Text);
+                Assert.Equal(file, fileName.Text);
+            }
         }
 
         [Fact]
