@@ -1231,7 +1231,8 @@ namespace Calmera.Aweg.Client
 					ListViewItem item = new ListViewItem();
 					item.Text = items[ 0 ];
 					item.SubItems.Add( items[ 1 ] );
-                    if (items[1].Length > 161) {
+                    // One SMS holds 160 characters; the text no longer carries the line end.
+                    if (items[1].Length > 160) {
                         longSMScount++;
                     }
 					sendCSV_PreviewListView.Items.Add( item );

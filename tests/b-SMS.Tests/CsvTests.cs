@@ -174,6 +174,8 @@ namespace Calmera.Aweg.Client.Tests
                 Assert.Equal(longText, preview.Items[0].SubItems[1].Text);
                 Assert.Equal("two", preview.Items[1].SubItems[1].Text);
                 Assert.Equal(file, fileName.Text);
+                // 161 characters go out as two SMS.
+                Assert.StartsWith("1 ", ((Label)MainFormTests.Field(form, "longSMSwarming_label")).Text);
             }
         }
 
