@@ -47,6 +47,17 @@ namespace Calmera.Aweg.Client.Tests
             Call(typeof(Backend), "BackendDataParser", "12:00:00 " + line);
         }
 
+        private static void AddOutboxSms(ulong first, ulong last, string text)
+        {
+            for (ulong id = first; id <= last; id++)
+            {
+                OutboxSMSMessage sms = new OutboxSMSMessage();
+                sms.ID = id;
+                sms.Text = text;
+                MessagesManager.OutboxMessages.Add(sms);
+            }
+        }
+
         private static MainForm NewForm()
         {
             MainForm form = new MainForm();
@@ -278,33 +289,13 @@ namespace Calmera.Aweg.Client.Tests
         {
             using (MainForm form = NewForm())
             {
-                for (ulong id = 777001; id <= 777005; id++)
-                {
-                    OutboxSMSMessage sms = new OutboxSMSMessage();
-                    sms.ID = id;
-                    sms.Text = "delete me";
-                    MessagesManager.OutboxMessages.Add(sms);
-                }
+                AddOutboxSms(777001, 777005, "delete me");
                 ListView view = Field<ListView>(form, "outbox_ListView");
                 Assert.True(StandIn.WaitFor(() => view.Items.Count == 5));
 
                 // The user answers Yes to the handler's question.
-                System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer();
-                answer.Interval = 100;
-                answer.Tick += delegate
-                {
-                    foreach (Form open in Application.OpenForms)
-                    {
-                        if (open.Modal)
-                        {
-                            answer.Dispose();
-                            open.DialogResult = DialogResult.Yes;
-                            return;
-                        }
-                    }
-                };
-                answer.Start();
-                Call(form, "outbox_deleteAllMenuItem_Click", form, EventArgs.Empty);
+                using (StandIn.AnswerModals(DialogResult.Yes))
+                    Call(form, "outbox_deleteAllMenuItem_Click", form, EventArgs.Empty);
 
                 Assert.Equal(0, MessagesManager.OutboxMessages.Count);
                 Assert.True(StandIn.WaitFor(() => view.Items.Count == 0));
@@ -316,13 +307,7 @@ namespace Calmera.Aweg.Client.Tests
         {
             using (MainForm form = NewForm())
             {
-                for (ulong id = 777101; id <= 777160; id++)
-                {
-                    OutboxSMSMessage sms = new OutboxSMSMessage();
-                    sms.ID = id;
-                    sms.Text = "scroll";
-                    MessagesManager.OutboxMessages.Add(sms);
-                }
+                AddOutboxSms(777101, 777160, "scroll");
                 ListView view = Field<ListView>(form, "outbox_ListView");
                 Assert.True(StandIn.WaitFor(() => view.Items.Count == 60));
                 view.TopItem = view.Items[50];
