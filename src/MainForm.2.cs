@@ -213,8 +213,8 @@ namespace Calmera.Aweg.Client
 
 		/// <summary>
 		/// May be raised off the UI thread, so the call is marshalled through Invoke. If Invoke
-		/// throws, for example while the handle is gone, the finish logic still runs directly on
-		/// the calling thread.
+		/// throws because the handle is gone, the finish logic still runs directly on the calling
+		/// thread; if the finish logic itself threw on the UI thread, it is not run again.
 		/// </summary>
 		private void Backend_SendCSVCompleted(OutboxCSVMessage csv)
 		{
@@ -231,7 +231,8 @@ namespace Calmera.Aweg.Client
 			}
 			catch
 			{
-				this.SendCSVFinished(csv);
+				if (!this.InvokeRequired)
+					this.SendCSVFinished(csv);
 			}
 		}
 
@@ -310,7 +311,7 @@ namespace Calmera.Aweg.Client
 			if (this.toolsImport2_openFileDialog.ShowDialog() == DialogResult.OK)
 			{
 				Encoding encoding = System.Text.Encoding.Default;
-				if (Path.GetExtension(this.toolsImport2_openFileDialog.FileName) != ".csv")
+				if (!string.Equals(Path.GetExtension(this.toolsImport2_openFileDialog.FileName), ".csv", StringComparison.OrdinalIgnoreCase))
 				{
 					MessageBox.Show(Messages.Import2ExtError_Text, Messages.Import2ExtError_Title, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 					return;
@@ -369,7 +370,7 @@ namespace Calmera.Aweg.Client
 		{
 			if (this.toolsImport3_openFileDialog.ShowDialog() == DialogResult.OK)
 			{
-				if (Path.GetExtension(this.toolsImport3_openFileDialog.FileName) != ".xml")
+				if (!string.Equals(Path.GetExtension(this.toolsImport3_openFileDialog.FileName), ".xml", StringComparison.OrdinalIgnoreCase))
 				{
 					MessageBox.Show(Messages.Import3ExtError_Text, Messages.Import3ExtError_Title, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 					return;
@@ -432,9 +433,8 @@ namespace Calmera.Aweg.Client
 				catch (Exception ex)
 				{
 					MessageBox.Show(Messages.Export3FormatError_Text + ex.ToString(), Messages.Export3FormatError_Title, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+					return;
 				}
-				Contact[] array = ContactsManager.Load(this.toolsImport3_openFileDialog.FileName);
-				ContactsManager.Contacts.AddRange(array);
 				MessageBox.Show(Messages.Export3OK_Text, Messages.Export3OK_Title, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 			}
 		}
@@ -475,14 +475,14 @@ namespace Calmera.Aweg.Client
 			{
 				for (int i = 0; i < this.outbox_ListView.Items.Count; i++)
 				{
-					// Date columns 3 and 5 longer than 16 characters lose their last three
-					// characters. Each time the tab is selected, only text still over 16
-					// characters is shortened, so a trimmed value is not cut again.
-					if (this.outbox_ListView.Items[i].SubItems[3].Text.Length > 16)
+					// Date columns 3 and 5 of 19 characters lose their last three characters, the
+					// seconds. Each time the tab is selected, only text still 19 characters long
+					// is shortened, so a trimmed value is not cut again.
+					if (this.outbox_ListView.Items[i].SubItems[3].Text.Length == 19)
 					{
 						this.outbox_ListView.Items[i].SubItems[3].Text = this.outbox_ListView.Items[i].SubItems[3].Text.Remove(this.outbox_ListView.Items[i].SubItems[3].Text.Length - 3);
 					}
-					if (this.outbox_ListView.Items[i].SubItems[5].Text.Length > 16)
+					if (this.outbox_ListView.Items[i].SubItems[5].Text.Length == 19)
 					{
 						this.outbox_ListView.Items[i].SubItems[5].Text = this.outbox_ListView.Items[i].SubItems[5].Text.Remove(this.outbox_ListView.Items[i].SubItems[5].Text.Length - 3);
 					}
@@ -557,37 +557,43 @@ namespace Calmera.Aweg.Client
 				// dd.MM.yyyy HH:mm format.
 				Stream stream = new FileStream(this.saveFileDialog1.FileName, FileMode.Create, FileAccess.Write);
 				StreamWriter streamWriter = new StreamWriter(stream);
-				foreach (ListViewItem listViewItem in this.outbox_ListView.SelectedItems)
+				try
 				{
-					IOutboxMessage outboxMessage = MessagesManager.OutboxMessages[(ulong)listViewItem.Tag];
-					string text = "";
-					if (outboxMessage is OutboxSMSMessage)
+					foreach (ListViewItem listViewItem in this.outbox_ListView.SelectedItems)
 					{
-						text = outboxMessage.RecipientText;
-						foreach (Contact contact in ContactsManager.Contacts)
+						IOutboxMessage outboxMessage = MessagesManager.OutboxMessages[(ulong)listViewItem.Tag];
+						string text = "";
+						if (outboxMessage is OutboxSMSMessage)
 						{
-							if (contact.DisplayName == outboxMessage.RecipientText)
+							text = outboxMessage.RecipientText;
+							foreach (Contact contact in ContactsManager.Contacts)
 							{
-								text = contact.Numbers.NumbersColl[0].Number;
+								if (contact.DisplayName == outboxMessage.RecipientText)
+								{
+									text = contact.Numbers.NumbersColl[0].Number;
+								}
 							}
+							streamWriter.WriteLine("{0};{1};{2};{3};{4};{5}", new object[] { text, outboxMessage.Text, outboxMessage.SendedDateText, outboxMessage.SendedCount, outboxMessage.DeliveredDateText, outboxMessage.DeliveredCount });
 						}
-						streamWriter.WriteLine("{0};{1};{2};{3};{4};{5}", new object[] { text, outboxMessage.Text, outboxMessage.SendedDateText, outboxMessage.SendedCount, outboxMessage.DeliveredDateText, outboxMessage.DeliveredCount });
-					}
-					else if (outboxMessage is OutboxCSVMessage)
-					{
-						OutboxCSVMessage outboxCSVMessage = (OutboxCSVMessage)outboxMessage;
-						outboxCSVMessage.LoadOrCreateRecipients();
-						for (int i = 0; i < outboxCSVMessage.Recipients.Count; i++)
+						else if (outboxMessage is OutboxCSVMessage)
 						{
-							RecipientCSV recipientCSV = outboxCSVMessage.Recipients[i];
-							// The empty fields keep CSV rows in the same six-column layout as
-							// single SMS rows.
-							streamWriter.WriteLine("{0};{1};{2};;{3};;{4}", new object[] { recipientCSV.Number, recipientCSV.Text, recipientCSV.Date.ToString("dd.MM.yyyy HH:mm"), recipientCSV.DeliveredDate.ToString("dd.MM.yyyy HH:mm"), recipientCSV.State });
+							OutboxCSVMessage outboxCSVMessage = (OutboxCSVMessage)outboxMessage;
+							outboxCSVMessage.LoadOrCreateRecipients();
+							for (int i = 0; i < outboxCSVMessage.Recipients.Count; i++)
+							{
+								RecipientCSV recipientCSV = outboxCSVMessage.Recipients[i];
+								// The empty fields keep CSV rows in the same six-column layout as
+								// single SMS rows.
+								streamWriter.WriteLine("{0};{1};{2};;{3};;{4}", new object[] { recipientCSV.Number, recipientCSV.Text, recipientCSV.Date.ToString("dd.MM.yyyy HH:mm"), recipientCSV.DeliveredDate.ToString("dd.MM.yyyy HH:mm"), recipientCSV.State });
+							}
 						}
 					}
 				}
-				streamWriter.Close();
-				stream.Close();
+				finally
+				{
+					streamWriter.Close();
+					stream.Close();
+				}
 			}
 		}
 
@@ -686,7 +692,7 @@ namespace Calmera.Aweg.Client
 					// Only argument index 1, the remaining money, appears in this format. ANumber
 					// is passed as index 0 and is not printed.
 					statusBarPanel.Text = statusBarPanel.Text + string.Format(" | {1} Kč", Settings.ANumber, Settings.AccountMoneyLeft);
-					new ToolTip().SetToolTip(this.statusBar, string.Format(Messages.AccountInfoFormat, Settings.AccountNumber, Settings.AccountMoneyLeft, Settings.AccountExpireDate));
+					this.toolTip1.SetToolTip(this.statusBar, string.Format(Messages.AccountInfoFormat, Settings.AccountNumber, Settings.AccountMoneyLeft, Settings.AccountExpireDate));
 				}
 				// Once the client has been connected, losing the connection replaces the whole
 				// number and balance text with the interruption message.

@@ -363,8 +363,8 @@ namespace Calmera.Aweg.Client
 			outbox_ListView.EndUpdate();
 
 			// Index 0 needs no restore. If rows were removed and the outbox shrank, the old index
-			// may be past the end of Items.
-			if ( topIndex != -1 && topIndex != 0 )
+			// may be past the end of Items, and the view stays at the top.
+			if ( topIndex != -1 && topIndex != 0 && topIndex < outbox_ListView.Items.Count )
 				outbox_ListView.TopItem = outbox_ListView.Items[topIndex];
 		}
 
@@ -481,7 +481,8 @@ namespace Calmera.Aweg.Client
 
                     // Process IDs from all three names are collected first and killed afterwards.
                     // A process that has exited in the meantime makes GetProcessById or Kill
-                    // throw, and the empty catch below then skips the rest of the shutdown steps.
+                    // throw; the catch below then logs it, and the rest of the shutdown steps is
+                    // skipped.
                     System.Diagnostics.Process[] procHacker = System.Diagnostics.Process.GetProcessesByName
                                                               ("smsbackend");
 
@@ -548,8 +549,10 @@ namespace Calmera.Aweg.Client
                 }
             
             }
-            catch
-            {}
+            catch (Exception exc)
+            {
+                Log.Error("Closing application failed", exc);
+            }
         }
 
         /// <summary>
@@ -1056,14 +1059,22 @@ namespace Calmera.Aweg.Client
 
 					Log.Info( "SendSMS end" );
 
-					// EndInvoke rethrows any exception from the send. That exception is not caught
-					// here, and the finish step below does not run.
-					OutboxSMSMessage[] smss = Backend.sendSMSHandler.EndInvoke( result );
+					// EndInvoke rethrows any exception from the send. A send that threw ends like
+					// one that returned nothing, so the finish step below still runs.
+					OutboxSMSMessage[] smss = null;
+					try
+					{
+						smss = Backend.sendSMSHandler.EndInvoke( result );
+					}
+					catch ( Exception exc )
+					{
+						Log.Error( "SendSMS failed", exc );
+					}
                     try
                     {
-                        // The result is marshalled to the UI thread. If Invoke fails, for example
-                        // because the form handle is gone, the finish step runs directly on this
-                        // thread.
+                        // The result is marshalled to the UI thread. If Invoke fails because the
+                        // form handle is gone, the finish step runs directly on this thread; if
+                        // the finish step itself threw on the UI thread, it is not run again.
                         if (this.InvokeRequired)
                         {
                             this.Invoke(sendSMSFinished, new object[] { smss });
@@ -1075,7 +1086,8 @@ namespace Calmera.Aweg.Client
                     }
                     catch
                     {
-                        SendSMSFinished(smss);
+                        if (!this.InvokeRequired)
+                            SendSMSFinished(smss);
                     }
 
 				}
@@ -1180,9 +1192,9 @@ namespace Calmera.Aweg.Client
 			{
                 //Read file
                 Encoding defaultEncoding = Encoding.Default;
-                // The file is split on line feeds only, so a carriage return stays at the end of
-                // each message text. The detected encoding is returned through the ref parameter.
-                string[] lines = Helper.ReadFileContent(sendCSV_FileNameTextBox.Text, ref defaultEncoding, Encoding.Default).Split('\n');
+                // The file is split on CRLF or LF line ends, so no carriage return stays at the end
+                // of a message text. The detected encoding is returned through the ref parameter.
+                string[] lines = Helper.ReadFileContent(sendCSV_FileNameTextBox.Text, ref defaultEncoding, Encoding.Default).Split(new string[] { "\r\n", "\n" }, StringSplitOptions.None);
 				Log.InfoFormat("File encoding is {0}", defaultEncoding.WebName);
 				
                 for (int i = 0; i < lines.Length; i++)
@@ -1219,7 +1231,8 @@ namespace Calmera.Aweg.Client
 					ListViewItem item = new ListViewItem();
 					item.Text = items[ 0 ];
 					item.SubItems.Add( items[ 1 ] );
-                    if (items[1].Length > 161) {
+                    // One SMS holds 160 characters; the text no longer carries the line end.
+                    if (items[1].Length > 160) {
                         longSMScount++;
                     }
 					sendCSV_PreviewListView.Items.Add( item );

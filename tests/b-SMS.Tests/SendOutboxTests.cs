@@ -47,6 +47,17 @@ namespace Calmera.Aweg.Client.Tests
             Call(typeof(Backend), "BackendDataParser", "12:00:00 " + line);
         }
 
+        private static void AddOutboxSms(ulong first, ulong last, string text)
+        {
+            for (ulong id = first; id <= last; id++)
+            {
+                OutboxSMSMessage sms = new OutboxSMSMessage();
+                sms.ID = id;
+                sms.Text = text;
+                MessagesManager.OutboxMessages.Add(sms);
+            }
+        }
+
         private static MainForm NewForm()
         {
             MainForm form = new MainForm();
@@ -120,6 +131,33 @@ namespace Calmera.Aweg.Client.Tests
                 Field<TextBox>(form, "newSMS_MessageTextBox").Text = "after stop";
                 Call(form, "newSMS_SendButton_Click", form, EventArgs.Empty);
                 Assert.True(StandIn.WaitFor(() => MessagesManager.OutboxMessages.Count == 1, 30));
+            }
+        }
+
+        [Fact]
+        public void SendThatThrowsEndsOnTheWindowThreadWithThePageEnabled()
+        {
+            Backend.SendSMSHandler send = Backend.sendSMSHandler;
+            Backend.sendSMSHandler = delegate { throw new IOException("network down"); };
+            try
+            {
+                using (MainForm form = NewForm())
+                {
+                    RecipientsManager.Recipients.Clear();
+                    RecipientsManager.Recipients.Add(new Recipient("+420777000100"));
+                    TextBox text = Field<TextBox>(form, "newSMS_MessageTextBox");
+                    text.Text = "not sent";
+                    Call(form, "newSMS_SendButton_Click", form, EventArgs.Empty);
+                    Assert.False(text.Enabled);
+
+                    Assert.True(StandIn.WaitFor(() => text.Enabled, 10));
+                    Assert.Equal(0, MessagesManager.OutboxMessages.Count);
+                    RecipientsManager.Recipients.Clear();
+                }
+            }
+            finally
+            {
+                Backend.sendSMSHandler = send;
             }
         }
 
@@ -251,36 +289,44 @@ namespace Calmera.Aweg.Client.Tests
         {
             using (MainForm form = NewForm())
             {
-                for (ulong id = 777001; id <= 777005; id++)
-                {
-                    OutboxSMSMessage sms = new OutboxSMSMessage();
-                    sms.ID = id;
-                    sms.Text = "delete me";
-                    MessagesManager.OutboxMessages.Add(sms);
-                }
+                AddOutboxSms(777001, 777005, "delete me");
                 ListView view = Field<ListView>(form, "outbox_ListView");
                 Assert.True(StandIn.WaitFor(() => view.Items.Count == 5));
 
                 // The user answers Yes to the handler's question.
-                System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer();
-                answer.Interval = 100;
-                answer.Tick += delegate
-                {
-                    foreach (Form open in Application.OpenForms)
-                    {
-                        if (open.Modal)
-                        {
-                            answer.Dispose();
-                            open.DialogResult = DialogResult.Yes;
-                            return;
-                        }
-                    }
-                };
-                answer.Start();
-                Call(form, "outbox_deleteAllMenuItem_Click", form, EventArgs.Empty);
+                using (StandIn.AnswerModals(DialogResult.Yes))
+                    Call(form, "outbox_deleteAllMenuItem_Click", form, EventArgs.Empty);
 
                 Assert.Equal(0, MessagesManager.OutboxMessages.Count);
                 Assert.True(StandIn.WaitFor(() => view.Items.Count == 0));
+            }
+        }
+
+        [Fact]
+        public void J9_OutboxViewReloadsAfterItShrankAndCutsOnlyTheSecondsOfADate()
+        {
+            using (MainForm form = NewForm())
+            {
+                AddOutboxSms(777101, 777160, "scroll");
+                ListView view = Field<ListView>(form, "outbox_ListView");
+                Assert.True(StandIn.WaitFor(() => view.Items.Count == 60));
+                view.TopItem = view.Items[50];
+                Assert.True(view.TopItem.Index > 5);
+                foreach (IOutboxMessage m in MessagesManager.OutboxMessages.ToArray())
+                {
+                    if (m.ID > 777105)
+                        MessagesManager.OutboxMessages.Remove(m);
+                }
+                Call(form, "ReloadOutboxMessages");
+                Assert.Equal(5, view.Items.Count);
+
+                ListViewItem row = view.Items[0];
+                row.SubItems[3].Text = "27.10.2006 08:45:02";
+                row.SubItems[5].Text = "Delivery not requested";
+                Call(form, "timer2_Tick", form, EventArgs.Empty);
+                Call(form, "timer2_Tick", form, EventArgs.Empty);
+                Assert.Equal("27.10.2006 08:45", row.SubItems[3].Text);
+                Assert.Equal("Delivery not requested", row.SubItems[5].Text);
             }
         }
 
