@@ -1097,8 +1097,6 @@ namespace Calmera.Aweg.Client
 
                 TextReader tr = null;
 
-                string data = null;
-
                 Encoding enc = Encoding.Default;
                 try
                 {
