@@ -1160,14 +1160,14 @@ namespace Calmera.Aweg.Client
 
                 process.Start();
 
-                string data2 = null;
+                string data = null;
                 int dil = 0; // per message
                 int i = 0; // per telephone number
                 // zbyvaPoslatSMS is reset per send; INFO lines and result flag "0" set it to 4, a
                 // status containing "OK" sets it back to 0.
                 MainForm.zbyvaPoslatSMS = 0;
 
-                while ((data2 = process.StandardOutput.ReadLine()) != null)
+                while ((data = process.StandardOutput.ReadLine()) != null)
                 {
                     if (CancelSendCSV)
                         break;
@@ -1183,17 +1183,17 @@ namespace Calmera.Aweg.Client
                         SendCSVEstimationOfTime(now, left);
                     }
 
-                    data2 = data2.Trim();
+                    data = data.Trim();
 
                     if (BackendConsoleOutput != null)
                     {
-                        BackendConsoleOutput(data2);
+                        BackendConsoleOutput(data);
                     }
-                    if (!String.IsNullOrEmpty(data2))
+                    if (!String.IsNullOrEmpty(data))
                     {
-                        if (data2.StartsWith("PARTS:"))//"PARTS:"pocet dilu
+                        if (data.StartsWith("PARTS:"))//"PARTS:"pocet dilu
                         {
-                            string dataParts = data2.Substring("PARTS:".Length);
+                            string dataParts = data.Substring("PARTS:".Length);
                             if (!String.IsNullOrEmpty(dataParts))
                             {
                                 // PARTS sets the progress bar range, then dil is reset so from
@@ -1203,10 +1203,10 @@ namespace Calmera.Aweg.Client
                                 dil = 0;
                             }
                         }
-                        else if (data2.StartsWith("ID:")) // neni ui vubec vyzadovano
+                        else if (data.StartsWith("ID:")) // neni ui vubec vyzadovano
                         {
                             // ID:id,perzservationedIds,msg_id,date,MSISDNNumber,text
-                            string dataIds = data2.Substring("ID:".Length);
+                            string dataIds = data.Substring("ID:".Length);
                             dil++;
                             string[] ids = dataIds.Split(new char[] {','}, 6);
                             if (ids.Length == 6)
@@ -1261,23 +1261,23 @@ namespace Calmera.Aweg.Client
                                 }
                             }
                         }
-                        else if (data2.StartsWith("INFO:")) // neni ui vubec vyzadovano
+                        else if (data.StartsWith("INFO:")) // neni ui vubec vyzadovano
                         {
-                            StatusManager.ProcessUpdateStatus(data2.Substring("INFO:".Length));
+                            StatusManager.ProcessUpdateStatus(data.Substring("INFO:".Length));
                             MainForm.zbyvaPoslatSMS = 4;
                         }
-                        else if (data2.StartsWith("CONFIG:")) // neni ui vubec vyzadovano
+                        else if (data.StartsWith("CONFIG:")) // neni ui vubec vyzadovano
                         {
-                            string[] splitted = data2.Split(new char[] {';'}, StringSplitOptions.RemoveEmptyEntries);
+                            string[] splitted = data.Split(new char[] {';'}, StringSplitOptions.RemoveEmptyEntries);
                             foreach (string str in splitted)
                             {
                             	string key = str.Substring(0, str.IndexOf('='));
                             	string val = str.Substring(str.IndexOf('='));
                             }
                         }
-                        else if (data2.StartsWith("STATUS:"))
+                        else if (data.StartsWith("STATUS:"))
                         {
-                            string[] status = data2.Substring("STATUS:".Length).Split(':');
+                            string[] status = data.Substring("STATUS:".Length).Split(':');
 
                             string text = String.Format(Messages.SendSMSStatus, status[0], status[1]);
                             if (status[0] == "0")
