@@ -1310,26 +1310,26 @@ namespace Calmera.Aweg.Client
                                 // pending count and ".csv", e.g. "list.csv" with 7 pending gives
                                 // "list" + suffix + "7.csv".
                                 MainForm.jmenoFilu = filename.Remove((filename.Length - 4)) + Common.Filesufix + ptps.Count + ".csv";
-                                Encoding enc2 = Helper.GetFileEncoding(filename);
-                                if (enc2 != Encoding.UTF8 && enc2 != Encoding.Default)
+                                Encoding sourceEncoding = Helper.GetFileEncoding(filename);
+                                if (sourceEncoding != Encoding.UTF8 && sourceEncoding != Encoding.Default)
                                 {
                                     MessageBox.Show(Messages.AllowedEncoding, Encoding.Default.WebName);
                                     return;
                                 }
-                                Stream stream3 =
+                                Stream pendingStream =
                                     new FileStream(
                                         filename.Remove((filename.Length - 4)) + Common.Filesufix + ptps.Count +
                                         ".csv",
                                         FileMode.Create, FileAccess.ReadWrite);
 
-                                StreamWriter sw = new StreamWriter(stream3, enc2);
+                                StreamWriter sw = new StreamWriter(pendingStream, sourceEncoding);
 
-                                foreach (string ds3 in ptps)
+                                foreach (string pendingLine in ptps)
                                 {
-                                    sw.WriteLine(ds3);
+                                    sw.WriteLine(pendingLine);
                                 }
                                 sw.Close();
-                                stream3.Close();
+                                pendingStream.Close();
                                 // Completion is raised here with the partial message, and reading
                                 // stops; outboxCsvMessage is cleared so the normal completion
                                 // below reports null.
