@@ -697,7 +697,7 @@ namespace Calmera.Aweg.Client
 
             // Redirecting the standard streams requires UseShellExecute to be false; stdout is
             // read as UTF-8 so decoded message text keeps non-ASCII characters.
-            Process process = new Process
+            return new Process
             {
                 StartInfo =
                     {
@@ -710,7 +710,6 @@ namespace Calmera.Aweg.Client
                         CreateNoWindow = true
                     }
             };
-            return process;
         }
 
         private static string CreateArgumentDestination(Recipient[] recipients)
