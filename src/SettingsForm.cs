@@ -450,7 +450,7 @@ namespace Calmera.Aweg.Client
         {
             // The resource text holds a literal backslash followed by n. It is turned into a real
             // line break for the tooltip.
-            this.toolTip1.SetToolTip(this.tel_radioButton, Localization.Messages.SettingMessage2.ToString().Replace(@"\n", Environment.NewLine));
+            this.toolTip1.SetToolTip(this.tel_radioButton, Localization.Messages.SettingMessage2.Replace(@"\n", Environment.NewLine));
         }
 
         private void SMSavailability_comboBox_MouseHover(object sender, EventArgs e)
