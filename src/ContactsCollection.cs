@@ -119,7 +119,7 @@ namespace Calmera.Aweg.Client
 			Contact[] temp = new Contact[InnerList.Count];
 			InnerList.CopyTo(temp);
 			List<Contact> l = new List<Contact>();
-            l.AddRange((IEnumerable<Contact>)temp);
+            l.AddRange(temp);
 			return l.GetEnumerator();
 		}
 
