@@ -112,15 +112,15 @@ namespace Calmera.Aweg.Client
                         XmlElement entry = (XmlElement)node;
                         Contact c = new Contact(Convert.ToInt32(entry.Attributes["id"].Value));
                         c.DisplayName = entry["DisplayName"].InnerText;
-                        foreach (XmlNode node_ in entry["Numbers"].ChildNodes)
+                        foreach (XmlNode numberNode in entry["Numbers"].ChildNodes)
                         {
-                            if (!(node_ is XmlComment))
+                            if (!(numberNode is XmlComment))
                             {
                                 // The element name must match a ContactNumberType member exactly
                                 // (case-sensitive), otherwise the whole load is treated as
                                 // invalid.
-                                ContactNumberType type = (ContactNumberType)Enum.Parse(typeof(ContactNumberType), node_.Name);
-                                c.Numbers.Add(new ContactNumber(type, node_.InnerText));
+                                ContactNumberType type = (ContactNumberType)Enum.Parse(typeof(ContactNumberType), numberNode.Name);
+                                c.Numbers.Add(new ContactNumber(type, numberNode.InnerText));
                             }
                         }
                         theContacts.Add(c);
