@@ -161,23 +161,23 @@ namespace Calmera.Aweg.Client
                 // fetched.
                 xdoc.XmlResolver = null;
                 xdoc.Load(fileName);
-                foreach (XmlNode element in xdoc.DocumentElement.ChildNodes)
+                foreach (XmlNode listNode in xdoc.DocumentElement.ChildNodes)
                 {
                     // Comments are skipped, but any other non-element child, such as whitespace or
                     // a processing instruction, fails the cast below and sends control to the
                     // catch.
-                    if (!(element is XmlComment))
+                    if (!(listNode is XmlComment))
                     {
                         DistributionList distri = new DistributionList();
-                        XmlElement node = (XmlElement)element;
-                        distri.ID = int.Parse(node.Attributes["id"].Value);
-                        distri.DisplayName = node["Name"].InnerText;
-                        foreach (XmlNode nodeNumber in element["Contacts"].ChildNodes)
+                        XmlElement listElement = (XmlElement)listNode;
+                        distri.ID = int.Parse(listElement.Attributes["id"].Value);
+                        distri.DisplayName = listElement["Name"].InnerText;
+                        foreach (XmlNode nodeNumber in listNode["Contacts"].ChildNodes)
                         {
                             XmlElement number = (XmlElement)nodeNumber;
                             object contactId = int.Parse(number.Attributes["id"].Value);
-                            string c = number.Attributes["type"].Value;
-                            ContactNumberType type = (ContactNumberType)Enum.Parse(typeof(ContactNumberType), c);
+                            string typeName = number.Attributes["type"].Value;
+                            ContactNumberType type = (ContactNumberType)Enum.Parse(typeof(ContactNumberType), typeName);
                             // Entries whose contact or number type can no longer be resolved are
                             // dropped silently rather than failing the load.
                             DistributionListItem item = ContactsManager.GetDLItem(contactId, type);
