@@ -213,40 +213,40 @@ namespace Calmera.Aweg.Client
         {         
             //Save the XML
 
-            XmlTextWriter xdoc = new XmlTextWriter(fileName, Encoding.UTF8);
+            XmlTextWriter writer = new XmlTextWriter(fileName, Encoding.UTF8);
             try
             {
-                xdoc.Formatting = Formatting.Indented;
+                writer.Formatting = Formatting.Indented;
 
-                xdoc.WriteStartDocument();          
+                writer.WriteStartDocument();          
 
-                xdoc.WriteStartElement("DistributionLists");
+                writer.WriteStartElement("DistributionLists");
 
                 foreach (DistributionList dl in DistributionLists)
                 {
-                    xdoc.WriteStartElement("DistributionList");
-                    xdoc.WriteAttributeString("id", dl.ID.ToString());
+                    writer.WriteStartElement("DistributionList");
+                    writer.WriteAttributeString("id", dl.ID.ToString());
 
-                    xdoc.WriteElementString("Name", dl.DisplayName);
-                    xdoc.WriteStartElement("Contacts");
+                    writer.WriteElementString("Name", dl.DisplayName);
+                    writer.WriteStartElement("Contacts");
 
                     foreach (DistributionListItem number in dl.Numbers)
                     {
-                        xdoc.WriteStartElement("Contact");
+                        writer.WriteStartElement("Contact");
                         // Only the contact id and number type are written. The number itself is looked
                         // up again through ContactsManager on load.
-                        xdoc.WriteAttributeString("id", number.ContactId.ToString());
-                        xdoc.WriteAttributeString("type", number.ContactNumber.Type.ToString());
-                        xdoc.WriteEndElement();
+                        writer.WriteAttributeString("id", number.ContactId.ToString());
+                        writer.WriteAttributeString("type", number.ContactNumber.Type.ToString());
+                        writer.WriteEndElement();
                     }                        
-                    xdoc.WriteEndElement();
-                    xdoc.WriteEndElement();            
+                    writer.WriteEndElement();
+                    writer.WriteEndElement();            
                 }
-                xdoc.WriteEndElement();
+                writer.WriteEndElement();
             }
             finally
             {
-                xdoc.Close();
+                writer.Close();
             }
         }
         #region Async methods used to load and save the distribution collection
