@@ -161,23 +161,23 @@ namespace Calmera.Aweg.Client
                 // fetched.
                 xdoc.XmlResolver = null;
                 xdoc.Load(fileName);
-                foreach (XmlNode element in xdoc.DocumentElement.ChildNodes)
+                foreach (XmlNode listNode in xdoc.DocumentElement.ChildNodes)
                 {
                     // Comments are skipped, but any other non-element child, such as whitespace or
                     // a processing instruction, fails the cast below and sends control to the
                     // catch.
-                    if (!(element is XmlComment))
+                    if (!(listNode is XmlComment))
                     {
                         DistributionList distri = new DistributionList();
-                        XmlElement node = (XmlElement)element;
-                        distri.ID = int.Parse(node.Attributes["id"].Value);
-                        distri.DisplayName = node["Name"].InnerText;
-                        foreach (XmlNode nodeNumber in element["Contacts"].ChildNodes)
+                        XmlElement listElement = (XmlElement)listNode;
+                        distri.ID = int.Parse(listElement.Attributes["id"].Value);
+                        distri.DisplayName = listElement["Name"].InnerText;
+                        foreach (XmlNode nodeNumber in listNode["Contacts"].ChildNodes)
                         {
                             XmlElement number = (XmlElement)nodeNumber;
                             object contactId = int.Parse(number.Attributes["id"].Value);
-                            string c = number.Attributes["type"].Value;
-                            ContactNumberType type = (ContactNumberType)Enum.Parse(typeof(ContactNumberType), c);
+                            string typeName = number.Attributes["type"].Value;
+                            ContactNumberType type = (ContactNumberType)Enum.Parse(typeof(ContactNumberType), typeName);
                             // Entries whose contact or number type can no longer be resolved are
                             // dropped silently rather than failing the load.
                             DistributionListItem item = ContactsManager.GetDLItem(contactId, type);
@@ -213,40 +213,40 @@ namespace Calmera.Aweg.Client
         {         
             //Save the XML
 
-            XmlTextWriter xdoc = new XmlTextWriter(fileName, Encoding.UTF8);
+            XmlTextWriter writer = new XmlTextWriter(fileName, Encoding.UTF8);
             try
             {
-                xdoc.Formatting = Formatting.Indented;
+                writer.Formatting = Formatting.Indented;
 
-                xdoc.WriteStartDocument();          
+                writer.WriteStartDocument();          
 
-                xdoc.WriteStartElement("DistributionLists");
+                writer.WriteStartElement("DistributionLists");
 
                 foreach (DistributionList dl in DistributionLists)
                 {
-                    xdoc.WriteStartElement("DistributionList");
-                    xdoc.WriteAttributeString("id", dl.ID.ToString());
+                    writer.WriteStartElement("DistributionList");
+                    writer.WriteAttributeString("id", dl.ID.ToString());
 
-                    xdoc.WriteElementString("Name", dl.DisplayName);
-                    xdoc.WriteStartElement("Contacts");
+                    writer.WriteElementString("Name", dl.DisplayName);
+                    writer.WriteStartElement("Contacts");
 
                     foreach (DistributionListItem number in dl.Numbers)
                     {
-                        xdoc.WriteStartElement("Contact");
+                        writer.WriteStartElement("Contact");
                         // Only the contact id and number type are written. The number itself is looked
                         // up again through ContactsManager on load.
-                        xdoc.WriteAttributeString("id", number.ContactId.ToString());
-                        xdoc.WriteAttributeString("type", number.ContactNumber.Type.ToString());
-                        xdoc.WriteEndElement();
+                        writer.WriteAttributeString("id", number.ContactId.ToString());
+                        writer.WriteAttributeString("type", number.ContactNumber.Type.ToString());
+                        writer.WriteEndElement();
                     }                        
-                    xdoc.WriteEndElement();
-                    xdoc.WriteEndElement();            
+                    writer.WriteEndElement();
+                    writer.WriteEndElement();            
                 }
-                xdoc.WriteEndElement();
+                writer.WriteEndElement();
             }
             finally
             {
-                xdoc.Close();
+                writer.Close();
             }
         }
         #region Async methods used to load and save the distribution collection
