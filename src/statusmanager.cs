@@ -1,7 +1,6 @@
 namespace Calmera.Aweg.Client
 {
   using System.Collections.Generic;
-  using System.ComponentModel;
   using System.Windows.Forms;
   using System.Timers;
 
@@ -43,7 +42,7 @@ namespace Calmera.Aweg.Client
       // queue advances by one entry per interval.
       _timer.AutoReset = false;
       // Elapsed is raised on the form's thread, so DoTick can set the label directly.
-      _timer.SynchronizingObject = (ISynchronizeInvoke)_form;
+      _timer.SynchronizingObject = _form;
       _timer.Elapsed += new ElapsedEventHandler(_timer_Elapsed);
     }
 
