@@ -327,11 +327,11 @@ namespace Calmera.Aweg.Client
         DoTick();
     }
 
-    internal static void ProcessHideStatus(string s)
+    internal static void ProcessHideStatus(string message)
     {
       _processStatus = false;
       HideStatusProgress();
-      ShowStatusText(s);
+      ShowStatusText(message);
       // The final text stays for 5 seconds. After that the next tick shows the queued entries or
       // the default text.
       _timer.Interval = 5000;
