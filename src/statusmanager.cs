@@ -1,7 +1,6 @@
 namespace Calmera.Aweg.Client
 {
   using System.Collections.Generic;
-  using System.ComponentModel;
   using System.Windows.Forms;
   using System.Timers;
 
@@ -43,7 +42,7 @@ namespace Calmera.Aweg.Client
       // queue advances by one entry per interval.
       _timer.AutoReset = false;
       // Elapsed is raised on the form's thread, so DoTick can set the label directly.
-      _timer.SynchronizingObject = (ISynchronizeInvoke)_form;
+      _timer.SynchronizingObject = _form;
       _timer.Elapsed += new ElapsedEventHandler(_timer_Elapsed);
     }
 
@@ -328,11 +327,11 @@ namespace Calmera.Aweg.Client
         DoTick();
     }
 
-    internal static void ProcessHideStatus(string s)
+    internal static void ProcessHideStatus(string message)
     {
       _processStatus = false;
       HideStatusProgress();
-      ShowStatusText(s);
+      ShowStatusText(message);
       // The final text stays for 5 seconds. After that the next tick shows the queued entries or
       // the default text.
       _timer.Interval = 5000;
