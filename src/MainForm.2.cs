@@ -647,8 +647,8 @@ namespace Calmera.Aweg.Client
 		{
 			try
 			{
-				bool flag = false;
-				bool flag2 = true;
+				bool anyQueued = false;
+				bool isNew = true;
 				if (Settings.RedirectingIncomingMessages != 0)
 				{
 					this.redirect_toolStripStatusLabel.Visible = true;
@@ -711,16 +711,16 @@ namespace Calmera.Aweg.Client
 				// list is skipped, so a message delivered twice shows one balloon and one row.
 				foreach (InboxMessage inboxMessage in newSmsRecived)
 				{
-					flag = true;
-					flag2 = true;
-					foreach (InboxMessage inboxMessage2 in this.list)
+					anyQueued = true;
+					isNew = true;
+					foreach (InboxMessage knownMessage in this.list)
 					{
-						if (inboxMessage2.ID == inboxMessage.ID)
+						if (knownMessage.ID == inboxMessage.ID)
 						{
-							flag2 = false;
+							isNew = false;
 						}
 					}
-					if (flag2)
+					if (isNew)
 					{
 						this.list.Add(inboxMessage);
 						this.notifyIcon1.Visible = true;
@@ -739,11 +739,11 @@ namespace Calmera.Aweg.Client
 				}
 				// The queue is cleared only after at least one queued message was looked at. An
 				// empty queue leaves the inbox view untouched on this tick.
-				if (flag)
+				if (anyQueued)
 				{
 					newSmsRecived.Clear();
 					this.inbox_showMessages();
-					flag = false;
+					anyQueued = false;
 				}
 				if (this.inboxChanged)
 				{
