@@ -316,45 +316,43 @@ namespace Calmera.Aweg.Client
 					MessageBox.Show(Messages.Import2ExtError_Text, Messages.Import2ExtError_Title, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 					return;
 				}
-				string text = Helper.ReadFileContent(this.toolsImport2_openFileDialog.FileName, ref encoding, System.Text.Encoding.Default);
-				string[] array = text.Split(new char[] { '\n' });
-				if (array.Length == 0)
+				string content = Helper.ReadFileContent(this.toolsImport2_openFileDialog.FileName, ref encoding, System.Text.Encoding.Default);
+				string[] lines = content.Split(new char[] { '\n' });
+				if (lines.Length == 0)
 				{
 					return;
 				}
-				bool flag = true;
-				string[] array2 = array;
-				foreach (string text2 in array2)
+				bool noSeparator = true;
+				foreach (string line in lines)
 				{
-					if (text2.IndexOf('=') != -1 || text2.IndexOf(';') != -1)
+					if (line.IndexOf('=') != -1 || line.IndexOf(';') != -1)
 					{
-						flag = false;
+						noSeparator = false;
 					}
 				}
-				if (flag)
+				if (noSeparator)
 				{
 					MessageBox.Show(Messages.Import2FormatError_Text, Messages.Import2FormatError_Title, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 					return;
 				}
-				array2 = array;
-				foreach (string text3 in array2)
+				foreach (string rawLine in lines)
 				{
-					string text4 = text3;
+					string line = rawLine;
 					// Lines are converted to UTF-8 when the file was read in another encoding, so
 					// contact names are stored in one encoding.
 					if (encoding != System.Text.Encoding.UTF8)
 					{
-						text4 = Helper.ConvertEncoding(text4, encoding, System.Text.Encoding.UTF8);
+						line = Helper.ConvertEncoding(line, encoding, System.Text.Encoding.UTF8);
 					}
 					// The limit of 2 splits at the first separator only, so a name that contains
 					// '=' or ';' stays whole. Lines without a separator, such as a trailing empty
 					// line, are skipped.
-					string[] array3 = text4.Split(new char[] { '=', ';' }, 2);
-					if (array3.Length == 2)
+					string[] parts = line.Split(new char[] { '=', ';' }, 2);
+					if (parts.Length == 2)
 					{
 						// The -1 passed to Add is kept exactly as given here.
-						Contact contact = ContactsManager.Contacts.Add(-1, array3[1].Trim());
-						contact.Numbers.Add(new ContactNumber(ContactNumberType.PrimaryTelephoneNumber, array3[0].Trim()));
+						Contact contact = ContactsManager.Contacts.Add(-1, parts[1].Trim());
+						contact.Numbers.Add(new ContactNumber(ContactNumberType.PrimaryTelephoneNumber, parts[0].Trim()));
 					}
 				}
 				MessageBox.Show(Messages.Import2OK_Text, Messages.Import2OK_Title, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -388,8 +386,8 @@ namespace Calmera.Aweg.Client
 					MessageBox.Show(Messages.Import3FormatError_Text, Messages.Import3FormatError_Title, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 					return;
 				}
-				Contact[] array = ContactsManager.Load(this.toolsImport3_openFileDialog.FileName);
-				ContactsManager.Contacts.AddRange(array);
+				Contact[] contacts = ContactsManager.Load(this.toolsImport3_openFileDialog.FileName);
+				ContactsManager.Contacts.AddRange(contacts);
 				MessageBox.Show(Messages.Import3OK_Text, Messages.Import3OK_Title, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				ContactsManager.Save();
 			}
