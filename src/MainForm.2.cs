@@ -158,8 +158,8 @@ namespace Calmera.Aweg.Client
 			}
 			if (this.sendCSV_FileNameTextBox.Text != "")
 			{
-				Encoding Cd = Helper.GetFileEncoding(this.sendCSV_FileNameTextBox.Text);
-				if (Cd != System.Text.Encoding.UTF8 && Cd != Encoding.Default)
+				Encoding encoding = Helper.GetFileEncoding(this.sendCSV_FileNameTextBox.Text);
+				if (encoding != System.Text.Encoding.UTF8 && encoding != Encoding.Default)
 				{
 					MessageBox.Show(Messages.AllowedEncoding, Encoding.Default.WebName);
 					return;
