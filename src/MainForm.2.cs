@@ -296,9 +296,9 @@ namespace Calmera.Aweg.Client
 		/// </summary>
 		private void SetSendCSVPageEnabled(bool val)
 		{
-			foreach (object obj in this.sendCSVPage.Controls)
+			foreach (Control control in this.sendCSVPage.Controls)
 			{
-				((Control)obj).Enabled = val;
+				control.Enabled = val;
 			}
 		}
 
@@ -686,10 +686,9 @@ namespace Calmera.Aweg.Client
 				}
 				if (Settings.AccountNumber != null && Settings.AccountMoneyLeft != null && Settings.AccountExpireDate != null)
 				{
-					ToolStripStatusLabel statusBarPanel = this.statusBar_Number;
 					// Only argument index 1, the remaining money, appears in this format. ANumber
 					// is passed as index 0 and is not printed.
-					statusBarPanel.Text = statusBarPanel.Text + string.Format(" | {1} Kč", Settings.ANumber, Settings.AccountMoneyLeft);
+					this.statusBar_Number.Text += string.Format(" | {1} Kč", Settings.ANumber, Settings.AccountMoneyLeft);
 					this.toolTip1.SetToolTip(this.statusBar, string.Format(Messages.AccountInfoFormat, Settings.AccountNumber, Settings.AccountMoneyLeft, Settings.AccountExpireDate));
 				}
 				// Once the client has been connected, losing the connection replaces the whole
