@@ -704,13 +704,14 @@ namespace Calmera.Aweg.Client
 					StatusManager._showStatusText(ShowstatusText);
 					ShowstatusText = "";
 				}
-				// Messages queued in newSmsRecived are merged into list by ID. An ID already in
-				// list is skipped, so a message delivered twice shows one balloon and one row.
+				// Messages queued in newSmsRecived are merged into inboxMessages by ID. An ID already
+				// in inboxMessages is skipped, so a message delivered twice shows one balloon and one
+				// row.
 				foreach (InboxMessage inboxMessage in newSmsRecived)
 				{
 					anyQueued = true;
 					isNew = true;
-					foreach (InboxMessage knownMessage in this.list)
+					foreach (InboxMessage knownMessage in this.inboxMessages)
 					{
 						if (knownMessage.ID == inboxMessage.ID)
 						{
@@ -719,7 +720,7 @@ namespace Calmera.Aweg.Client
 					}
 					if (isNew)
 					{
-						this.list.Add(inboxMessage);
+						this.inboxMessages.Add(inboxMessage);
 						this.notifyIcon1.Visible = true;
 						this.notifyIcon1.BalloonTipIcon = ToolTipIcon.Info;
 						if (inboxMessage.SenderName == "" || inboxMessage.SenderName == null)
@@ -762,10 +763,10 @@ namespace Calmera.Aweg.Client
 			if (MessageBox.Show(string.Format(Messages.OutboxDeleteMessages, this.inbox_ListView.SelectedItems.Count), Messages.DeleteTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 			{
 				// Deletes from the highest selected index down. GetInboxMsgIndex maps a view row
-				// to a position in list.
+				// to a position in inboxMessages.
 				for (int i = this.inbox_ListView.SelectedItems.Count - 1; i >= 0; i--)
 				{
-					this.list.Remove(this.list[this.GetInboxMsgIndex(this.inbox_ListView.SelectedItems[i].Index)]);
+					this.inboxMessages.Remove(this.inboxMessages[this.GetInboxMsgIndex(this.inbox_ListView.SelectedItems[i].Index)]);
 				}
 				this.inbox_showMessages();
 			}
@@ -779,7 +780,7 @@ namespace Calmera.Aweg.Client
 			}
 			if (MessageBox.Show(Messages.DoYouWantDeleteMessage, Messages.DeleteTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 			{
-				this.list.RemoveRange(0, this.list.Count);
+				this.inboxMessages.RemoveRange(0, this.inboxMessages.Count);
 				this.inbox_showMessages();
 			}
 		}
@@ -790,7 +791,7 @@ namespace Calmera.Aweg.Client
 			{
 				return;
 			}
-			this.newSMS_MessageTextBox.Text = this.list[this.GetInboxMsgIndex()].Text;
+			this.newSMS_MessageTextBox.Text = this.inboxMessages[this.GetInboxMsgIndex()].Text;
 			this.tabControl.SelectedIndex = 0;
 		}
 
@@ -803,7 +804,7 @@ namespace Calmera.Aweg.Client
 			}
 			// A reply sets the sender as the only recipient and switches to the new-message tab
 			// with an empty text.
-			InboxMessage inboxMessage = this.list[this.GetInboxMsgIndex()];
+			InboxMessage inboxMessage = this.inboxMessages[this.GetInboxMsgIndex()];
 			Recipient recipient = null;
 			recipient = new Recipient(inboxMessage.Sender);
 			RecipientsManager.Recipients.Clear();
@@ -828,8 +829,9 @@ namespace Calmera.Aweg.Client
 			{
 				return;
 			}
-			// Selecting a message marks it as read in list and gives its row the read state image.
-			this.list[this.GetInboxMsgIndex()].Status = true;
+			// Selecting a message marks it as read in inboxMessages and gives its row the read
+			// state image.
+			this.inboxMessages[this.GetInboxMsgIndex()].Status = true;
 			this.inbox_ListView.SelectedItems[0].StateImageIndex = 1;
 			this.inbox_ListView.Refresh();
 		}
@@ -848,7 +850,7 @@ namespace Calmera.Aweg.Client
 				InboxMessage inboxMessage = new InboxMessage();
 				for (int i = 0; i < this.inbox_ListView.SelectedItems.Count; i++)
 				{
-					inboxMessage = this.list[this.GetInboxMsgIndex(this.inbox_ListView.SelectedItems[i].Index)];
+					inboxMessage = this.inboxMessages[this.GetInboxMsgIndex(this.inbox_ListView.SelectedItems[i].Index)];
 					streamWriter.WriteLine(inboxMessage.Sender + ";" + inboxMessage.Text + ";" + Helper.ToTimeString(inboxMessage.date));
 				}
 				streamWriter.Close();

@@ -200,7 +200,7 @@ namespace Calmera.Aweg.Client
                 // The selection is walked from last to first, and the view is rebuilt only after
                 // the loop.
                 for (int i = (inbox_ListView.SelectedItems.Count - 1); i >= 0; i--)
-                    list.Remove(list[GetInboxMsgIndex(inbox_ListView.SelectedItems[i].Index)]);
+                    inboxMessages.Remove(inboxMessages[GetInboxMsgIndex(inbox_ListView.SelectedItems[i].Index)]);
                 inbox_showMessages();
             }
         }

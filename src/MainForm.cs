@@ -37,7 +37,7 @@ namespace Calmera.Aweg.Client
         private bool inboxChanged = false;
         private bool UseIntegratedAddressBookEditor = true;
         private TextSplitter textSplitter = new TextSplitter();
-        private List<InboxMessage> list = new List<InboxMessage>();
+        private List<InboxMessage> inboxMessages = new List<InboxMessage>();
         private BackendOutputForm _backendOutputForm;
         private ToolStripButton statusBar_StopButton;
         private RecipientListChangedHandler recipientListChanged;
@@ -208,15 +208,15 @@ namespace Calmera.Aweg.Client
         }
 
         /// <summary>
-        /// Fills the inbox page from list, newest first; a read message gets state image 1.
+        /// Fills the inbox page from inboxMessages, newest first; a read message gets state image 1.
         /// </summary>
         private void inbox_showMessages()
         {
             inbox_ListView.BeginUpdate();
             inbox_ListView.Items.Clear();
-            for (int i = list.Count - 1; i >= 0; i--)
+            for (int i = inboxMessages.Count - 1; i >= 0; i--)
             {
-                InboxMessage message = list[i];
+                InboxMessage message = inboxMessages[i];
                 ListViewItem item = new ListViewItem();
                 item.StateImageIndex = message.Status ? 1 : 0;
                 item.SubItems.Add(string.IsNullOrEmpty(message.SenderName) ? message.Sender : message.SenderName);
@@ -228,7 +228,7 @@ namespace Calmera.Aweg.Client
         }
 
         /// <summary>
-        /// Position in list of the first selected inbox row.
+        /// Position in inboxMessages of the first selected inbox row.
         /// </summary>
         private int GetInboxMsgIndex()
         {
@@ -236,11 +236,11 @@ namespace Calmera.Aweg.Client
         }
 
         /// <summary>
-        /// Position in list of the given inbox row; rows show list from its end.
+        /// Position in inboxMessages of the given inbox row; rows show inboxMessages from its end.
         /// </summary>
         private int GetInboxMsgIndex(int row)
         {
-            return list.Count - 1 - row;
+            return inboxMessages.Count - 1 - row;
         }
 
         private void inbox_contextMenu_Opening(object sender, CancelEventArgs e)
@@ -262,7 +262,7 @@ namespace Calmera.Aweg.Client
         {
             if (inbox_ListView.SelectedItems.Count == 0)
                 return;
-            InboxMessage message = list[GetInboxMsgIndex()];
+            InboxMessage message = inboxMessages[GetInboxMsgIndex()];
             switch (DetailSMSForm.ShowDetail(message))
             {
                 case DetailResult.Reply:
@@ -272,7 +272,7 @@ namespace Calmera.Aweg.Client
                     inbox_resendMenuItem_Click(sender, e);
                     break;
                 case DetailResult.Delete:
-                    list.Remove(message);
+                    inboxMessages.Remove(message);
                     inbox_showMessages();
                     break;
             }

@@ -98,7 +98,7 @@ namespace Calmera.Aweg.Client.Tests
             using (MainForm form = new MainForm())
             {
                 form.Show();
-                List<InboxMessage> list = (List<InboxMessage>)Field(form, "list");
+                List<InboxMessage> list = (List<InboxMessage>)Field(form, "inboxMessages");
                 list.Add(new InboxMessage { ID = "1", Sender = "+420111", Text = "older", date = "01/02/2026 10:00:00" });
                 list.Add(new InboxMessage { ID = "2", Sender = "+420222", Text = "newer", date = "02/02/2026 10:00:00" });
                 typeof(MainForm).GetMethod("inbox_showMessages", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
