@@ -158,8 +158,8 @@ namespace Calmera.Aweg.Client
 			}
 			if (this.sendCSV_FileNameTextBox.Text != "")
 			{
-				Encoding Cd = Helper.GetFileEncoding(this.sendCSV_FileNameTextBox.Text);
-				if (Cd != System.Text.Encoding.UTF8 && Cd != Encoding.Default)
+				Encoding encoding = Helper.GetFileEncoding(this.sendCSV_FileNameTextBox.Text);
+				if (encoding != System.Text.Encoding.UTF8 && encoding != Encoding.Default)
 				{
 					MessageBox.Show(Messages.AllowedEncoding, Encoding.Default.WebName);
 					return;
@@ -296,9 +296,9 @@ namespace Calmera.Aweg.Client
 		/// </summary>
 		private void SetSendCSVPageEnabled(bool val)
 		{
-			foreach (object obj in this.sendCSVPage.Controls)
+			foreach (Control control in this.sendCSVPage.Controls)
 			{
-				((Control)obj).Enabled = val;
+				control.Enabled = val;
 			}
 		}
 
@@ -316,45 +316,43 @@ namespace Calmera.Aweg.Client
 					MessageBox.Show(Messages.Import2ExtError_Text, Messages.Import2ExtError_Title, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 					return;
 				}
-				string text = Helper.ReadFileContent(this.toolsImport2_openFileDialog.FileName, ref encoding, System.Text.Encoding.Default);
-				string[] array = text.Split(new char[] { '\n' });
-				if (array.Length == 0)
+				string content = Helper.ReadFileContent(this.toolsImport2_openFileDialog.FileName, ref encoding, System.Text.Encoding.Default);
+				string[] lines = content.Split(new char[] { '\n' });
+				if (lines.Length == 0)
 				{
 					return;
 				}
-				bool flag = true;
-				string[] array2 = array;
-				foreach (string text2 in array2)
+				bool noSeparator = true;
+				foreach (string line in lines)
 				{
-					if (text2.IndexOf('=') != -1 || text2.IndexOf(';') != -1)
+					if (line.IndexOf('=') != -1 || line.IndexOf(';') != -1)
 					{
-						flag = false;
+						noSeparator = false;
 					}
 				}
-				if (flag)
+				if (noSeparator)
 				{
 					MessageBox.Show(Messages.Import2FormatError_Text, Messages.Import2FormatError_Title, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 					return;
 				}
-				array2 = array;
-				foreach (string text3 in array2)
+				foreach (string rawLine in lines)
 				{
-					string text4 = text3;
+					string line = rawLine;
 					// Lines are converted to UTF-8 when the file was read in another encoding, so
 					// contact names are stored in one encoding.
 					if (encoding != System.Text.Encoding.UTF8)
 					{
-						text4 = Helper.ConvertEncoding(text4, encoding, System.Text.Encoding.UTF8);
+						line = Helper.ConvertEncoding(line, encoding, System.Text.Encoding.UTF8);
 					}
 					// The limit of 2 splits at the first separator only, so a name that contains
 					// '=' or ';' stays whole. Lines without a separator, such as a trailing empty
 					// line, are skipped.
-					string[] array3 = text4.Split(new char[] { '=', ';' }, 2);
-					if (array3.Length == 2)
+					string[] parts = line.Split(new char[] { '=', ';' }, 2);
+					if (parts.Length == 2)
 					{
 						// The -1 passed to Add is kept exactly as given here.
-						Contact contact = ContactsManager.Contacts.Add(-1, array3[1].Trim());
-						contact.Numbers.Add(new ContactNumber(ContactNumberType.PrimaryTelephoneNumber, array3[0].Trim()));
+						Contact contact = ContactsManager.Contacts.Add(-1, parts[1].Trim());
+						contact.Numbers.Add(new ContactNumber(ContactNumberType.PrimaryTelephoneNumber, parts[0].Trim()));
 					}
 				}
 				MessageBox.Show(Messages.Import2OK_Text, Messages.Import2OK_Title, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -388,8 +386,8 @@ namespace Calmera.Aweg.Client
 					MessageBox.Show(Messages.Import3FormatError_Text, Messages.Import3FormatError_Title, MessageBoxButtons.OK, MessageBoxIcon.Hand);
 					return;
 				}
-				Contact[] array = ContactsManager.Load(this.toolsImport3_openFileDialog.FileName);
-				ContactsManager.Contacts.AddRange(array);
+				Contact[] contacts = ContactsManager.Load(this.toolsImport3_openFileDialog.FileName);
+				ContactsManager.Contacts.AddRange(contacts);
 				MessageBox.Show(Messages.Import3OK_Text, Messages.Import3OK_Title, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				ContactsManager.Save();
 			}
@@ -647,8 +645,8 @@ namespace Calmera.Aweg.Client
 		{
 			try
 			{
-				bool flag = false;
-				bool flag2 = true;
+				bool anyQueued = false;
+				bool isNew = true;
 				if (Settings.RedirectingIncomingMessages != 0)
 				{
 					this.redirect_toolStripStatusLabel.Visible = true;
@@ -688,10 +686,9 @@ namespace Calmera.Aweg.Client
 				}
 				if (Settings.AccountNumber != null && Settings.AccountMoneyLeft != null && Settings.AccountExpireDate != null)
 				{
-					ToolStripStatusLabel statusBarPanel = this.statusBar_Number;
 					// Only argument index 1, the remaining money, appears in this format. ANumber
 					// is passed as index 0 and is not printed.
-					statusBarPanel.Text = statusBarPanel.Text + string.Format(" | {1} Kč", Settings.ANumber, Settings.AccountMoneyLeft);
+					this.statusBar_Number.Text += string.Format(" | {1} Kč", Settings.ANumber, Settings.AccountMoneyLeft);
 					this.toolTip1.SetToolTip(this.statusBar, string.Format(Messages.AccountInfoFormat, Settings.AccountNumber, Settings.AccountMoneyLeft, Settings.AccountExpireDate));
 				}
 				// Once the client has been connected, losing the connection replaces the whole
@@ -707,22 +704,23 @@ namespace Calmera.Aweg.Client
 					StatusManager._showStatusText(ShowstatusText);
 					ShowstatusText = "";
 				}
-				// Messages queued in newSmsRecived are merged into list by ID. An ID already in
-				// list is skipped, so a message delivered twice shows one balloon and one row.
+				// Messages queued in newSmsRecived are merged into inboxMessages by ID. An ID already
+				// in inboxMessages is skipped, so a message delivered twice shows one balloon and one
+				// row.
 				foreach (InboxMessage inboxMessage in newSmsRecived)
 				{
-					flag = true;
-					flag2 = true;
-					foreach (InboxMessage inboxMessage2 in this.list)
+					anyQueued = true;
+					isNew = true;
+					foreach (InboxMessage knownMessage in this.inboxMessages)
 					{
-						if (inboxMessage2.ID == inboxMessage.ID)
+						if (knownMessage.ID == inboxMessage.ID)
 						{
-							flag2 = false;
+							isNew = false;
 						}
 					}
-					if (flag2)
+					if (isNew)
 					{
-						this.list.Add(inboxMessage);
+						this.inboxMessages.Add(inboxMessage);
 						this.notifyIcon1.Visible = true;
 						this.notifyIcon1.BalloonTipIcon = ToolTipIcon.Info;
 						if (inboxMessage.SenderName == "" || inboxMessage.SenderName == null)
@@ -739,11 +737,11 @@ namespace Calmera.Aweg.Client
 				}
 				// The queue is cleared only after at least one queued message was looked at. An
 				// empty queue leaves the inbox view untouched on this tick.
-				if (flag)
+				if (anyQueued)
 				{
 					newSmsRecived.Clear();
 					this.inbox_showMessages();
-					flag = false;
+					anyQueued = false;
 				}
 				if (this.inboxChanged)
 				{
@@ -765,10 +763,10 @@ namespace Calmera.Aweg.Client
 			if (MessageBox.Show(string.Format(Messages.OutboxDeleteMessages, this.inbox_ListView.SelectedItems.Count), Messages.DeleteTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 			{
 				// Deletes from the highest selected index down. GetInboxMsgIndex maps a view row
-				// to a position in list.
+				// to a position in inboxMessages.
 				for (int i = this.inbox_ListView.SelectedItems.Count - 1; i >= 0; i--)
 				{
-					this.list.Remove(this.list[this.GetInboxMsgIndex(this.inbox_ListView.SelectedItems[i].Index)]);
+					this.inboxMessages.Remove(this.inboxMessages[this.GetInboxMsgIndex(this.inbox_ListView.SelectedItems[i].Index)]);
 				}
 				this.inbox_showMessages();
 			}
@@ -782,7 +780,7 @@ namespace Calmera.Aweg.Client
 			}
 			if (MessageBox.Show(Messages.DoYouWantDeleteMessage, Messages.DeleteTitle, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 			{
-				this.list.RemoveRange(0, this.list.Count);
+				this.inboxMessages.RemoveRange(0, this.inboxMessages.Count);
 				this.inbox_showMessages();
 			}
 		}
@@ -793,7 +791,7 @@ namespace Calmera.Aweg.Client
 			{
 				return;
 			}
-			this.newSMS_MessageTextBox.Text = this.list[this.GetInboxMsgIndex()].Text;
+			this.newSMS_MessageTextBox.Text = this.inboxMessages[this.GetInboxMsgIndex()].Text;
 			this.tabControl.SelectedIndex = 0;
 		}
 
@@ -806,7 +804,7 @@ namespace Calmera.Aweg.Client
 			}
 			// A reply sets the sender as the only recipient and switches to the new-message tab
 			// with an empty text.
-			InboxMessage inboxMessage = this.list[this.GetInboxMsgIndex()];
+			InboxMessage inboxMessage = this.inboxMessages[this.GetInboxMsgIndex()];
 			Recipient recipient = null;
 			recipient = new Recipient(inboxMessage.Sender);
 			RecipientsManager.Recipients.Clear();
@@ -831,8 +829,9 @@ namespace Calmera.Aweg.Client
 			{
 				return;
 			}
-			// Selecting a message marks it as read in list and gives its row the read state image.
-			this.list[this.GetInboxMsgIndex()].Status = true;
+			// Selecting a message marks it as read in inboxMessages and gives its row the read
+			// state image.
+			this.inboxMessages[this.GetInboxMsgIndex()].Status = true;
 			this.inbox_ListView.SelectedItems[0].StateImageIndex = 1;
 			this.inbox_ListView.Refresh();
 		}
@@ -851,7 +850,7 @@ namespace Calmera.Aweg.Client
 				InboxMessage inboxMessage = new InboxMessage();
 				for (int i = 0; i < this.inbox_ListView.SelectedItems.Count; i++)
 				{
-					inboxMessage = this.list[this.GetInboxMsgIndex(this.inbox_ListView.SelectedItems[i].Index)];
+					inboxMessage = this.inboxMessages[this.GetInboxMsgIndex(this.inbox_ListView.SelectedItems[i].Index)];
 					streamWriter.WriteLine(inboxMessage.Sender + ";" + inboxMessage.Text + ";" + Helper.ToTimeString(inboxMessage.date));
 				}
 				streamWriter.Close();
