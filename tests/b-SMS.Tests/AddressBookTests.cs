@@ -8,7 +8,7 @@ using Xunit;
 namespace Calmera.Aweg.Client.Tests
 {
     /// <summary>
-    /// Address book and distribution lists (J12-J14), through the static ContactsManager and
+    /// Address book and distribution lists, through the static ContactsManager and
     /// DistributionListManager.
     /// </summary>
     public class AddressBookTests : IDisposable
@@ -51,7 +51,7 @@ namespace Calmera.Aweg.Client.Tests
         }
 
         [Fact]
-        public void J12_ContactsAreSavedAndReloadedWithTheirEdits()
+        public void ContactsAreSavedAndReloadedWithTheirEdits()
         {
             EmptyLists();
             AddContact(-1, "Cyril", Mobile, "331", Home, "332");
@@ -71,7 +71,7 @@ namespace Calmera.Aweg.Client.Tests
         }
 
         [Fact]
-        public void J13_ListFollowsContactEditAndDeleteAndIsReloaded()
+        public void ListFollowsContactEditAndDeleteAndIsReloaded()
         {
             DistributionListCollection lists = EmptyLists();
             Contact anna = AddContact(1, "Anna", Mobile, "111");
@@ -96,7 +96,7 @@ namespace Calmera.Aweg.Client.Tests
         }
 
         [Fact]
-        public void J14_ExportedContactsImportBackIntoAnEmptyBook()
+        public void ExportedContactsImportBackIntoAnEmptyBook()
         {
             AddContact(4, "Dvořák & Söhne <CZ>", ContactNumberType.PagerNumber, "+420 601", Home, "");
             AddContact(5, "Eva", ContactNumberType.TTYTDDTelephoneNumber, "555");
@@ -115,11 +115,11 @@ namespace Calmera.Aweg.Client.Tests
         }
 
         /// <summary>
-        /// J14 export, through both export handlers with their dialogs answered OK: the contacts go
+        /// Export, through both export handlers with their dialogs answered OK: the contacts go
         /// to the export dialog's file and none are added; a failed save shows its error box only.
         /// </summary>
         [Fact]
-        public void J14_ExportWritesTheChosenFileAddsNoContactsAndReportsAFailureOnly()
+        public void ExportWritesTheChosenFileAddsNoContactsAndReportsAFailureOnly()
         {
             AddContact(4, "Eva", Mobile, "555");
             string imported = Path.Combine(dir, "import.xml");

@@ -8,7 +8,7 @@ namespace Calmera.Aweg.Client.Tests
     public class InboxTests
     {
         /// <summary>
-        /// J7: an SM line of the backend becomes a queued inbox message under the contact's name;
+        /// An SM line of the backend becomes a queued inbox message under the contact's name;
         /// once acknowledged, the next connection does not deliver it again.
         /// </summary>
         [Fact]

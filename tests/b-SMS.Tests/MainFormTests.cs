@@ -32,7 +32,7 @@ namespace Calmera.Aweg.Client.Tests
         }
 
         /// <summary>
-        /// J1 and J16: the window opens with its four pages and goes online; closing it hides it to
+        /// The window opens with its four pages and goes online; closing it hides it to
         /// the tray, the tray menu brings it back on the chosen page, Exit saves the settings,
         /// stops the backend and closes it.
         /// </summary>
@@ -64,7 +64,7 @@ namespace Calmera.Aweg.Client.Tests
         }
 
         /// <summary>
-        /// J1: with an image list, a tab that has no image index still shows its caption.
+        /// With an image list, a tab that has no image index still shows its caption.
         /// </summary>
         [Fact]
         public void TabWithoutImageIndexShowsItsCaption()
@@ -88,7 +88,7 @@ namespace Calmera.Aweg.Client.Tests
         }
 
         /// <summary>
-        /// J8: rows show the inbox newest first; reply and forward act on the message of the
+        /// Rows show the inbox newest first; reply and forward act on the message of the
         /// selected row, and selecting a row marks it read.
         /// </summary>
         [Fact]

@@ -8,7 +8,7 @@ using Xunit;
 namespace Calmera.Aweg.Client.Tests
 {
     /// <summary>
-    /// J5 send, J6 delivery reports, J9 outbox store, J11 drafts (issue 6), against the backend
+    /// Send, delivery reports, outbox store and drafts, against the backend
     /// stand-in beside the test assembly with its data in a temporary folder.
     /// </summary>
     [Collection("Backend")]
@@ -67,7 +67,7 @@ namespace Calmera.Aweg.Client.Tests
         }
 
         [Fact]
-        public void J5_SendFromNewSmsPage_OneOutboxRowPerNumberIncludingListMembers()
+        public void SendFromNewSmsPage_OneOutboxRowPerNumberIncludingListMembers()
         {
             using (MainForm form = NewForm())
             {
@@ -162,7 +162,7 @@ namespace Calmera.Aweg.Client.Tests
         }
 
         [Fact]
-        public void J6_StandInReportMarksRecipientDeliveredAndIsAcknowledged()
+        public void StandInReportMarksRecipientDeliveredAndIsAcknowledged()
         {
             using (MainForm form = NewForm())
             {
@@ -231,7 +231,7 @@ namespace Calmera.Aweg.Client.Tests
         }
 
         [Fact]
-        public void J9_OutboxSurvivesSaveAndLoad()
+        public void OutboxSurvivesSaveAndLoad()
         {
             using (MainForm form = NewForm())
             {
@@ -285,7 +285,7 @@ namespace Calmera.Aweg.Client.Tests
         }
 
         [Fact]
-        public void J9_DeleteAllEmptiesTheOutboxAndItsView()
+        public void DeleteAllEmptiesTheOutboxAndItsView()
         {
             using (MainForm form = NewForm())
             {
@@ -303,7 +303,7 @@ namespace Calmera.Aweg.Client.Tests
         }
 
         [Fact]
-        public void J9_OutboxViewReloadsAfterItShrankAndCutsOnlyTheSecondsOfADate()
+        public void OutboxViewReloadsAfterItShrankAndCutsOnlyTheSecondsOfADate()
         {
             using (MainForm form = NewForm())
             {
@@ -331,7 +331,7 @@ namespace Calmera.Aweg.Client.Tests
         }
 
         [Fact]
-        public void J11_DraftSavedAndOpenedRestoresRecipientsTextAndOptions()
+        public void DraftSavedAndOpenedRestoresRecipientsTextAndOptions()
         {
             using (MainForm form = NewForm())
             {

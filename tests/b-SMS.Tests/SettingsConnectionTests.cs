@@ -9,7 +9,7 @@ using Xunit;
 namespace Calmera.Aweg.Client.Tests
 {
     /// <summary>
-    /// J2, J3, J4 and J15 against the SMSBackend stand-in, each test with a data folder of its own.
+    /// Settings, connection, forwarding and the about box against the SMSBackend stand-in, each test with a data folder of its own.
     /// </summary>
     [Collection("Backend")]
     public class SettingsConnectionTests : IDisposable
@@ -51,7 +51,7 @@ namespace Calmera.Aweg.Client.Tests
         }
 
         [Fact]
-        public void J2_SettingsDialogSaveStoresEncodedPasswordConnectsAndReloads()
+        public void SettingsDialogSaveStoresEncodedPasswordConnectsAndReloads()
         {
             Account("user=alice", "password=Pä:ss");
             File.Delete(Helper.SettingsFileName);
@@ -99,7 +99,7 @@ namespace Calmera.Aweg.Client.Tests
         }
 
         [Fact]
-        public void J4_ConnectGoesOnlineWithAccountValuesAndOfflineEndsTheBackend()
+        public void ConnectGoesOnlineWithAccountValuesAndOfflineEndsTheBackend()
         {
             Account();
             Settings.ProxyEnabled = true;
@@ -184,7 +184,7 @@ namespace Calmera.Aweg.Client.Tests
         }
 
         [Fact]
-        public void J3_PermanentForwardingToEmailIsStoredByTheGateway()
+        public void PermanentForwardingToEmailIsStoredByTheGateway()
         {
             Account();
             string[] original = { "True", "7", "0", "", "" };
@@ -212,7 +212,7 @@ namespace Calmera.Aweg.Client.Tests
         }
 
         [Fact]
-        public void J15_AboutBoxShowsClientAndBackendVersions()
+        public void AboutBoxShowsClientAndBackendVersions()
         {
             using (AboutBox about = new AboutBox())
             {
