@@ -79,7 +79,7 @@ namespace Calmera.Aweg.Client.Tests
                 DistributionListManager.DistributionLists.Add(list);
                 RecipientsManager.Recipients.Clear();
                 RecipientsManager.Recipients.Add(new Recipient("+420 777 000 111"));
-                RecipientsManager.Recipients.Add(new Recipient("Team", (object)9001));
+                RecipientsManager.Recipients.Add(new Recipient("Team", 9001));
                 Field<TextBox>(form, "newSMS_MessageTextBox").Text = new string('x', 170);
                 Field<CheckBox>(form, "newSMS_ReportCheckBox").Checked = true;
 
