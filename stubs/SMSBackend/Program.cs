@@ -252,21 +252,21 @@ namespace SMSBackend
         {
             foreach (string f in Directory.GetFiles(Path.Combine(_dir, "incoming"), "*.txt").OrderBy(File.GetLastWriteTime).ThenBy(n => n, StringComparer.Ordinal))
             {
-                string[] t = ReadText(f).Replace("\r\n", "\n").Split(new[] { '\n' }, 2);
+                string[] senderAndText = ReadText(f).Replace("\r\n", "\n").Split(new[] { '\n' }, 2);
                 File.Delete(f);
-                Append("inbox.txt", String.Join(";", Ids(1), t[0].Trim().Replace(";", ""), Date(DateTime.Now), Uri.EscapeDataString(t.Length > 1 ? t[1].TrimEnd() : "")));
+                Append("inbox.txt", String.Join(";", Ids(1), senderAndText[0].Trim().Replace(";", ""), Date(DateTime.Now), Uri.EscapeDataString(senderAndText.Length > 1 ? senderAndText[1].TrimEnd() : "")));
             }
             HashSet<string> acks = new HashSet<string>(ReadLines("acks.txt"));
-            foreach (string[] s in ReadLines("sent.txt").Select(l => l.Split(';')))
+            foreach (string[] fields in ReadLines("sent.txt").Select(l => l.Split(';')))
             {
                 DateTime at;
-                if (s.Length < 7 || s[5] != "1" || !DateTime.TryParseExact(s[3], "dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture, DateTimeStyles.None, out at) || DateTime.Now < at.AddSeconds(5))
+                if (fields.Length < 7 || fields[5] != "1" || !DateTime.TryParseExact(fields[3], "dd/MM/yyyy HH:mm:ss", CultureInfo.InvariantCulture, DateTimeStyles.None, out at) || DateTime.Now < at.AddSeconds(5))
                     continue;
-                foreach (string did in s[1].Split('/'))
-                    Emit("REPORT:" + did, "REPORT:" + did + "," + s[2] + ",2," + Date(at.AddSeconds(5)), acks, shown);
+                foreach (string deliveryId in fields[1].Split('/'))
+                    Emit("REPORT:" + deliveryId, "REPORT:" + deliveryId + "," + fields[2] + ",2," + Date(at.AddSeconds(5)), acks, shown);
             }
-            foreach (string[] s in ReadLines("inbox.txt").Select(l => l.Split(';')).Where(s => s.Length >= 4))
-                Emit("MESSAGE:" + s[0], "SM:" + s[0] + ";" + s[1] + ";" + Get(acc, "U_anumber") + ";" + s[2] + ";0;" + s[3], acks, shown);
+            foreach (string[] fields in ReadLines("inbox.txt").Select(l => l.Split(';')).Where(s => s.Length >= 4))
+                Emit("MESSAGE:" + fields[0], "SM:" + fields[0] + ";" + fields[1] + ";" + Get(acc, "U_anumber") + ";" + fields[2] + ";0;" + fields[3], acks, shown);
         }
 
         private static void Emit(string key, string line, HashSet<string> acks, HashSet<string> shown)
