@@ -999,8 +999,7 @@ namespace Calmera.Aweg.Client
                 }
                 else if (recipient.Type == ContactType.DistributionList)
                 {
-                    object id = recipient.Id;
-                    DistributionList list = DistributionListManager.DistributionLists[id];
+                    DistributionList list = DistributionListManager.DistributionLists[recipient.Id];
                     if (list != null)
                     {
                         foreach (DistributionListItem item in list.Numbers)
@@ -1191,18 +1190,18 @@ namespace Calmera.Aweg.Client
 			try
 			{
                 //Read file
-                Encoding defaultEncoding = Encoding.Default;
+                Encoding fileEncoding = Encoding.Default;
                 // The file is split on CRLF or LF line ends, so no carriage return stays at the end
                 // of a message text. The detected encoding is returned through the ref parameter.
-                string[] lines = Helper.ReadFileContent(sendCSV_FileNameTextBox.Text, ref defaultEncoding, Encoding.Default).Split(new string[] { "\r\n", "\n" }, StringSplitOptions.None);
-				Log.InfoFormat("File encoding is {0}", defaultEncoding.WebName);
+                string[] lines = Helper.ReadFileContent(sendCSV_FileNameTextBox.Text, ref fileEncoding, Encoding.Default).Split(new string[] { "\r\n", "\n" }, StringSplitOptions.None);
+				Log.InfoFormat("File encoding is {0}", fileEncoding.WebName);
 				
                 for (int i = 0; i < lines.Length; i++)
 				{
 					string lineToValidate = lines[i];
 					string line = lineToValidate;
-					if (defaultEncoding != Encoding.UTF8)
-						line = Helper.ConvertEncoding(line, defaultEncoding, Encoding.UTF8);
+					if (fileEncoding != Encoding.UTF8)
+						line = Helper.ConvertEncoding(line, fileEncoding, Encoding.UTF8);
 					// The line is split only at the first semicolon, so the message may contain
 					// semicolons. The unconverted line is split, and the converted one is used
 					// only to check lines without a semicolon.
@@ -1271,7 +1270,7 @@ namespace Calmera.Aweg.Client
                 // valid rows stay in the preview.
                 sendCSV_FileNameTextBox.Text = "";
 
-                MessageBox.Show(string.Format(Messages.BadRowMessage1.ToString().Replace("\\n", System.Environment.NewLine),badRows), String.Format(Messages.BadRowMessage2, badRow.Count));
+                MessageBox.Show(string.Format(Messages.BadRowMessage1.Replace("\\n", System.Environment.NewLine),badRows), String.Format(Messages.BadRowMessage2, badRow.Count));
             }
             else if (sendCSV_PreviewListView.Items.Count == 0)
             {
